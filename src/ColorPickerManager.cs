@@ -1,0 +1,33 @@
+using System.Collections.ObjectModel;
+using Xceed.Wpf.Toolkit;
+
+
+namespace PelvaFen
+{
+    public static class ColorPickerManager
+    {
+
+       
+        private static ColorPicker colorPicker;
+        private static ObservableCollection<ColorItem> ColorListStandard;
+        private static ObservableCollection<ColorItem> ColorListAwailable;
+
+        /// <summary>
+        /// Keeps references to the picker and its color lists for later use; must be called before
+        /// On_loaded.
+        /// </summary>
+        internal static void init(ColorPicker _colorPicker, ObservableCollection<ColorItem> colorListStandard, ObservableCollection<ColorItem> colorListAwailable)
+        {
+            colorPicker = _colorPicker;
+            ColorListStandard = colorListStandard;
+            ColorListAwailable = colorListAwailable;
+
+        }
+
+        internal static void On_loaded()
+        {
+          
+          
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace PelvaFen.NotesEditor
+{
+	/// <summary>
+	/// Gives the holder for the notes window.
+	/// </summary>
+	public interface INotesWindowProvider
+	{
+		NotesWindowHolder GetWindowHolder();
+	}
+}
