@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows;
-using PrintShared;
+using static PelvaFen.PrintShared;
 
 namespace PelvaFen
 {

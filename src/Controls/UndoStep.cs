@@ -4,7 +4,7 @@ using System.Xml.XPath;
 using Microsoft.Win32;
 using System.Windows;
 
-using PrintShared;
+using static PelvaFen.PrintShared;
 
 
 namespace PelvaFen.Controls
