@@ -6,6 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.IO;
 using PelvaFen.Code;
+using PelvaFen.Code.LabelPrinting;
+using PelvaFen.Code.XmlElements;
+using PelvaFen.MainWindowCode;
+using PelvaFen.MainWindowCode.ElementRenders;
 
 namespace PelvaFen
 {
@@ -13,22 +17,22 @@ namespace PelvaFen
     /// DranoroLabelManager manages the logic by knowing:
     /// - which Labels exist and what objects they have (DranoroLabelList);
     /// - if one is selected and has changed;
-    /// - and how to draw it in the Canvas.
+    /// - and how to draw it in the Canvas, with the renders of MainWindowCode.ElementRenders.
     /// </summary>
 
-    public static class DranoroLabelManager
+    public class DranoroLabelManager
     {
         /// <summary>
         /// Pairs a model element with its drawn control and action buttons. ui_elem is null for
-        /// element types that drawElement does not handle.
+        /// element types that DrawElement does not handle.
         /// </summary>
         public class elementWithUi
         {
             public readonly Element element;
             public readonly FrameworkElement ui_elem;
-            public readonly IReadOnlyList<ActionButtonsEnums> actionButtons;
+            public readonly HashSet<ActionButtonsEnum> actionButtons;
             public readonly bool needs_unique_canvas;
-            public elementWithUi(Element element, FrameworkElement ui_elem, IReadOnlyList<ActionButtonsEnums> actionButtons, bool needs_unique_canvas)
+            public elementWithUi(Element element, FrameworkElement ui_elem, HashSet<ActionButtonsEnum> actionButtons, bool needs_unique_canvas)
             {
                 this.element = element;
                 this.ui_elem = ui_elem;
@@ -43,113 +47,123 @@ namespace PelvaFen
         /// </summary>
         public static readonly object Manual = new object();
 
-        private static ComboBox object_selected;
-        private static Xceed.Wpf.Toolkit.DoubleUpDown label_width;
-        private static Xceed.Wpf.Toolkit.DoubleUpDown label_height;
-        private static Canvas canvas;
-        private static Xceed.Wpf.Toolkit.DoubleUpDown label_quantity;
-        private static System.Windows.Shapes.Rectangle l_border;
+        private readonly ComboBox object_selected;
+        private readonly Xceed.Wpf.Toolkit.DoubleUpDown label_width;
+        private readonly Xceed.Wpf.Toolkit.DoubleUpDown label_height;
+        private readonly Canvas canvas;
+        private readonly Xceed.Wpf.Toolkit.DoubleUpDown label_quantity;
+        private readonly System.Windows.Shapes.Rectangle l_border;
+        private readonly CoreButtonsManager coreButtons;
 
-        public static void init(ComboBox _object_selected,
+        public DranoroLabelManager(ComboBox _object_selected,
             Xceed.Wpf.Toolkit.DoubleUpDown _label_width,
             Xceed.Wpf.Toolkit.DoubleUpDown _label_height,
             Canvas _canvas,
             Xceed.Wpf.Toolkit.DoubleUpDown _label_quantity,
-            System.Windows.Shapes.Rectangle _l_border
+            System.Windows.Shapes.Rectangle _l_border,
+            CoreButtonsManager _coreButtons
             )
         {
-            DranoroLabelManager.object_selected = _object_selected;
-            DranoroLabelManager.label_width = _label_width;
-            DranoroLabelManager.label_height = _label_height;
-            DranoroLabelManager.canvas = _canvas;
-            DranoroLabelManager.label_quantity = _label_quantity;
-            DranoroLabelManager.l_border = _l_border;
+            this.object_selected = _object_selected;
+            this.label_width = _label_width;
+            this.label_height = _label_height;
+            this.canvas = _canvas;
+            this.label_quantity = _label_quantity;
+            this.l_border = _l_border;
+            this.coreButtons = _coreButtons;
         }
 
-        /// <summary>
-        /// Redraws the selected set, then rebuilds the element combo from what DrawLabel
-        /// registered, which is why DrawLabel must run first.
-        /// </summary>
-        public static void render()
-        {
-            if (!DranoroLabelList.isLabelSelected()) return;
+        public Canvas Canvas => canvas;
 
-            DrawLabel();
+        /// <summary>
+        /// Redraws the set, then rebuilds the element combo from what DrawLabel registered, which
+        /// is why DrawLabel must run first.
+        /// </summary>
+        public void render(LabelSet label, Func<elementWithUi, Element_AllData> registerNewObject)
+        {
+            List<Element_AllData> elements = DrawLabel(label, registerNewObject);
 
             object_selected.Items.Clear();
             /* Add new objects to the combo box */
-            List<Element_AllData> elements = ElementsManager.getListOfObjects_ExtraData();
             foreach (var extra_data in elements)
             {
                 object_selected.Items.Add(extra_data.name);
             }
 
             DranoroLabelList.updateCurrentRecordLabel();
-            updateWidthHeightLabels();
-            CoreButtonsManager.showButtons();
+            updateWidthHeightLabels(label);
+            coreButtons.showButtons();
         }
 
         /*
          * Update the input value for width and height
          */
-        private static void updateWidthHeightLabels()
+        private void updateWidthHeightLabels(LabelSet label)
         {
-            if (!DranoroLabelList.isLabelSelected()) return;
-
-            LabelSet label = DranoroLabelList.getCurrentLabel();
             label_width.Text = label.LabelWidth.ToString();
             label_height.Text = label.LabelHeight.ToString();
         }
 
-        public static void clearLabel()
+        public void clearLabel()
         {
-            ElementsManager.clearObjects();
             canvas.Children.Clear();
         }
 
-        public static void clearAll()
+        public void clearAll()
         {
             clearLabel();
             DranoroLabelList.clearCurrentLabel();
             l_border.Visibility = Visibility.Hidden;
-            CoreButtonsManager.hideButtons();
+            coreButtons.hideButtons();
         }
 
-        private static void DrawLabel()
+        public void SetBorderVisibility(Visibility visibility)
         {
-            if (!DranoroLabelList.isLabelSelected()) return;
+            l_border.Visibility = visibility;
+        }
 
+        private List<Element_AllData> DrawLabel(LabelSet label, Func<elementWithUi, Element_AllData> registerNewObject)
+        {
+            var registered = new List<Element_AllData>();
             clearLabel();
 
-            LabelSet label = DranoroLabelList.getCurrentLabel();
-
             label_quantity.Text = label.LabelQuantity.ToString();
-            // The label size is scaled by 3.82 per unit and then by 4 for the border. For example,
-            // a width of 14 gives about 213.9.
-            l_border.Width = label.LabelWidth * 3.82 * 4;
-            l_border.Height = label.LabelHeight * 3.82 * 4;
+            // The label size is scaled by 3.79 per unit, as its elements are, and then by 4 for the
+            // border, whose zoom is a quarter of the canvas zoom. For example, a width of 14 gives
+            // about 212.2.
+            l_border.Width = label.LabelWidth * 3.79 * 4;
+            l_border.Height = label.LabelHeight * 3.79 * 4;
 
+            var context = PreviewContext(label);
             foreach (Element element in label.Elements)
             {
-                elementWithUi tmp = drawElement(element, label);
+                elementWithUi tmp = DrawElement(element, context);
                 // Unhandled element types produce no control and are skipped, so the canvas and
                 // the registry stay in step.
                 if (tmp.ui_elem != null)
                 {
                     canvas.Children.Add(tmp.ui_elem);
-                    ElementsManager.registerNewObject(tmp);
+                    registered.Add(registerNewObject(tmp));
                 }
             }
+            return registered;
         }
 
-        public static Element_AllData addNewElement(Element element)
+        private static PrintingContext PreviewContext(LabelSet label)
         {
-            LabelSet label = DranoroLabelList.getCurrentLabel();
-            label.Elements.Add(element);
+            var context = new PrintingContext(true);
+            context.StartNewLabelSet(label);
+            return context;
+        }
 
-            elementWithUi tmp = drawElement(element, label);
+        /// <summary>
+        /// The element must already be in the label's list.
+        /// </summary>
+        public Element_AllData addNewElement(LabelSet label, Element element, Func<elementWithUi, Element_AllData> registerNewObject)
+        {
+            elementWithUi tmp = DrawElement(element, PreviewContext(label));
             canvas.Children.Add(tmp.ui_elem);
-            Element_AllData extra_data = ElementsManager.registerNewObject(tmp);
+            Element_AllData extra_data = registerNewObject(tmp);
 
             object_selected.Items.Add(extra_data.name);
 
@@ -161,7 +175,7 @@ namespace PelvaFen
         /// model list are each swapped. An out-of-range target leaves that collection unchanged, so
         /// a move past an edge does nothing anywhere.
         /// </summary>
-        public static void bringElementUpDown(Element_AllData extra_data, int move)
+        public void bringElementUpDown(Element_AllData extra_data, int move)
         {
             int canvasIndex = canvas.Children.IndexOf(extra_data.framework_element);
             Swap(canvas.Children, canvasIndex, canvasIndex + move);
@@ -194,7 +208,7 @@ namespace PelvaFen
             return true;
         }
 
-        public static void deleteObject(Element_AllData extra_data)
+        public void deleteObject(Element_AllData extra_data)
         {
             // 1] remove from canvas
             canvas.Children.Remove(extra_data.framework_element);
@@ -220,96 +234,60 @@ namespace PelvaFen
         /*
          * Takes the Element objects and draws on Canvas as a visual element.
          * The Type of the element is a abstract for ui elements, so depending on Element type
-         * we need to initialize ui element too.
+         * we need to initialize ui element too. When printing, text with an ordinal or a function
+         * and barcodes differ from label to label, so they need a canvas of their own.
          */
-        public static elementWithUi drawElement(Element element, LabelSet label, int optional_ordinal = -1)
+        internal static elementWithUi DrawElement(Element element, PrintingContext context)
         {
             bool needs_unique_canvas = false;
 
             FrameworkElement ui_element = null;
-            IReadOnlyList<ActionButtonsEnums> actionButtons = null;
+            HashSet<ActionButtonsEnum> actionButtons = null;
             if (element is EL_TextBox)
             {
-                bool unique_canvas;
                 EL_TextBox textbox = (EL_TextBox)element;
 
                 if (textbox.IsEditable)
                 {
-                    ui_element = TextBoxRender.draw(textbox, optional_ordinal, out unique_canvas);
-                    actionButtons = TextBoxRender.getActionButtons();
+                    ui_element = TextBoxRender.Draw(textbox, context);
+                    actionButtons = TextBoxRender.ActionButtons;
                 }
                 else
                 {
-                    ui_element = LabelRender.draw(textbox, optional_ordinal, out unique_canvas);
-                    actionButtons = LabelRender.getActionButtons();
+                    ui_element = LabelRender.Draw(textbox, context);
+                    actionButtons = LabelRender.ActionButtons;
                 }
 
-                if (unique_canvas)
+                string text = textbox.Text ?? "";
+                if (!context.IsPreviewMode && (text.IndexOf(Globals.special_char_for_ordinal) >= 0 || Globals.rx_function.IsMatch(text)))
                     needs_unique_canvas = true;
             }
             else if (element is EL_Line)
             {
-                ui_element = ShapeRender.drawLine((EL_Line)element);
-                actionButtons = ShapeRender.getLineActionButtons();
+                ui_element = LineRender.drawLine((EL_Line)element);
+                actionButtons = LineRender.ActionButtons;
             }
             else if (element is EL_Rectangle)
             {
-                ui_element = ShapeRender.drawRectangle((EL_Rectangle)element);
-                actionButtons = ShapeRender.getRectangleActionButtons();
+                ui_element = RectangleRender.drawRectangle((EL_Rectangle)element);
+                actionButtons = RectangleRender.ActionButtons;
             }
             else if (element is EL_Graphics)
             {
-                ui_element = ImageRender.draw((EL_Graphics)element, optional_ordinal, label);
-                actionButtons = ImageRender.getActionButtons();
+                ui_element = ImageRender.draw((EL_Graphics)element, context);
+                actionButtons = ImageRender.ActionButtons;
+                if (!context.IsPreviewMode && ((EL_Graphics)element).Flag != EL_Graphics.FlagValue.None)
+                    needs_unique_canvas = true;
             }
 
             return new elementWithUi(element, ui_element, actionButtons, needs_unique_canvas);
         } // drawElement()
 
-        public static void create(LabelSet labelset, string title)
-        {
-            DranoroLabelList.addLabel(labelset, title);
-            l_border.Visibility = Visibility.Visible;
-        } // create()
-
-        /// <summary>
-        /// A missing template file gives a default 14 x 7 set with one label. Init runs on both
-        /// paths.
-        /// </summary>
-        public static LabelSet ReadTemplate(string templateName)
-        {
-            LabelSet labelset;
-
-            string filePath = Globals.baseDir +
-                System.IO.Path.DirectorySeparatorChar + Globals.TemplatesDir +
-                System.IO.Path.DirectorySeparatorChar + templateName + ".ELT";
-
-            if (System.IO.File.Exists(filePath))
-            {
-                Utils.Deserialize(filePath, out labelset);
-            }
-            else
-            {
-                labelset = new LabelSet
-                {
-                    TemplateName = "NewTemplate",
-                    LabelWidth = 14,
-                    LabelHeight = 7,
-                    LabelQuantity = 1,
-                    Elements = new List<Element>()
-                };
-            }
-
-            labelset.Init();
-
-            return labelset;
-        } // ReadTemplate
-
         /// <summary>
         /// Null or empty clears the selection. The Manual tag is always reset, even if setting the
         /// selection throws.
         /// </summary>
-        public static void setObjectSelected(string name)
+        public void setObjectSelected(string name)
         {
             try
             {
@@ -327,25 +305,6 @@ namespace PelvaFen
             {
                 object_selected.Tag = null;
             }
-        }
-
-
-        /// <summary>
-        /// Re-renders when sets remain, otherwise clears the canvas and hides the controls. Either
-        /// way the pack is marked as changed.
-        /// </summary>
-        internal static void delete()
-        {
-            DranoroLabelList.deleteCurrent();
-            if (DranoroLabelList.labelsListCount() > 0)
-            {
-                render();
-            }
-            else
-            {
-                clearAll();
-            }
-            Globals.LabelsPackChanged = true;
         }
     }
 

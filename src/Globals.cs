@@ -2,6 +2,9 @@ using System;
 using PelvaFen.Translations;
 using PelvaFen.Code;
 using System.Globalization;
+using System.Text.RegularExpressions;
+using System.Windows.Controls;
+using PelvaFen.MainWindowCode;
 
 namespace PelvaFen
 {
@@ -41,6 +44,30 @@ namespace PelvaFen
         /// </summary>
         public static string TBA_PanelOrder = "ABCD";
         public static string TBB_PanelOrder = "ABCDE";
+
+        /// <summary>
+        /// A function in label text: [NAME(arg1,arg2)], e.g. [INC(A,0005)]. Group 1 is the name,
+        /// group 2 the counter or first argument, group 3 the pattern or second argument.
+        /// </summary>
+        public static readonly Regex rx_function = new Regex(@"\[(\w+)\((\w*)(?:,(\w*))?\)\]");
+
+        /// <summary>
+        /// The context menu shared by the label text boxes, and the user's entries added to it.
+        /// </summary>
+        public static ContextMenu el_ContextMenu;
+        public static string specialchars = "";
+
+        // Settings from Config/pelvafen.cfg, changed in the settings window.
+        public static bool elpTextboxOutlines = true;
+        public static bool elpToolBarLock = true;
+        public static bool elpSaveToolbar = false;
+        public static double elpZoomLevel = 400;
+        public static double elpPrintZoomLevel = 100;
+        public static double RulerScaling = 1.0;
+        public static double TopMarginQuietZone = 0;
+        public static double LeftMarginQuietZone = 0;
+        public static double RightMarginQuietZone = 0;
+        public static double BottomMarginQuietZone = 0;
 
         // last clicked image
         public static Element_AllData lastClickedImage;

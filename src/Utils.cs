@@ -1,4 +1,5 @@
 using PelvaFen.Code;
+using PelvaFen.Code.XmlElements;
 using PelvaFen.Translations;
 using System;
 using System.CodeDom.Compiler;

@@ -25,6 +25,17 @@ namespace PelvaFen.Controls
 		private static readonly RoutedCommand _prevStep
 			= new RoutedCommand("PrevStep", typeof(ElCommands));
 
+		private static readonly RoutedCommand _insertChar
+			= new RoutedCommand("InsertChar", typeof(ElCommands));
+
+		/// <summary>
+		/// Inserts the command parameter's text at the caret of the text box.
+		/// </summary>
+		public static RoutedCommand InsertChar
+		{
+			get { return _insertChar; }
+		}
+
 		public static RoutedCommand ChangeFontSize
 		{
 			get { return _changeFontSize; }
