@@ -24,10 +24,13 @@ namespace PelvaFen
 
         }
 
+        /// <summary>
+        /// Gives the picker passed to init its color lists.
+        /// </summary>
         internal static void On_loaded()
         {
-          
-          
+            colorPicker.StandardColors = ColorListStandard;
+            colorPicker.AvailableColors = ColorListAwailable;
         }
     }
 }

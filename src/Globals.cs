@@ -53,8 +53,19 @@ namespace PelvaFen
 
         /// <summary>
         /// The context menu shared by the label text boxes, and the user's entries added to it.
+        /// The menu is kept in a nested class, so that Globals itself loads where WPF is absent
+        /// (its rules are tested under Mono).
         /// </summary>
-        public static ContextMenu el_ContextMenu;
+        public static ContextMenu el_ContextMenu
+        {
+            get { return WpfParts.contextMenu; }
+            set { WpfParts.contextMenu = value; }
+        }
+
+        private static class WpfParts
+        {
+            internal static ContextMenu contextMenu;
+        }
         public static string specialchars = "";
 
         // Settings from Config/pelvafen.cfg, changed in the settings window.

@@ -5,6 +5,7 @@ using System.Windows.Shapes;
 using System.IO;
 using System.Windows.Media;
 using PelvaFen.Code;
+using PelvaFen.Code.XmlElements;
 using PelvaFen.Translations;
 using Path = System.IO.Path;
 
@@ -65,16 +66,16 @@ namespace PelvaFen
             // control change can redraw.
             this.loaded = true;
 
-            // When Config.cfg is missing, the defaults of a new PrintParams are applied instead.
+            // When Default.cfg is missing, the defaults of a new PrintParams are applied instead.
             PrintParams pp = new PrintParams();
-            string fName = Path.Combine(Globals.baseDir, "Config", "Config.cfg");
+            string fName = Path.Combine(Globals.baseDir, "Config", "Default.cfg");
             if (File.Exists(fName))
                 Utils.Deserialize<PrintParams>(fName, out pp);
             // The assignments below fire SelectionChanged, ValueChanged and Checked handlers. The
             // bypass flag is handed to previewImpl for their duration, and one explicit redraw
             // follows at the end.
             this.previewImpl.setBypassEvents(true);
-            this.prn_PaperSizesList.SelectedItem = pp.PageSize;
+            this.prn_PaperSizesList.SelectedItem = pp.PaperSize;
             this.prn_PaperOrientation.SelectedItem = pp.PageOrientation;
             this.myLeftMargin.Value = pp.PageLeftMargin;
             this.myTopMargin.Value = pp.PageTopMargin;
@@ -327,7 +328,7 @@ namespace PelvaFen
             if (result == MessageBoxResult.Yes)
             {
                 PrintParams pp = new PrintParams();
-                pp.PageSize = Convert.ToString(this.prn_PaperSizesList.SelectedValue);
+                pp.PaperSize = Convert.ToString(this.prn_PaperSizesList.SelectedValue);
                 pp.PageOrientation = Convert.ToString(this.prn_PaperOrientation.SelectedItem);
                 pp.PageLeftMargin = Convert.ToDouble(myLeftMargin.Value);
                 pp.PageTopMargin = Convert.ToDouble(myTopMargin.Value);
@@ -352,7 +353,7 @@ namespace PelvaFen
                     if (fileName != "pelvafen")
                         Settings_list.Items.Add(fileName);
                 }
-                if (Settings_list.Items.IndexOf(Settings_filename.Text) > 0)
+                if (Settings_list.Items.IndexOf(Settings_filename.Text) >= 0)
                     Settings_list.SelectedItem = Settings_filename.Text;
                 else Settings_list.SelectedIndex = 0;
             }
@@ -362,18 +363,17 @@ namespace PelvaFen
         {
             PrintShared.PrintProperties ret = new PrintShared.PrintProperties();
 
-            // Margins are read as millimetre text from the spin boxes and multiplied by 3.82. The
-            // page size below uses a different factor, so changing one factor does not change the
-            // other.
-            ret.left = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Left)) * 3.8200000000;
-            ret.top = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Top)) * 3.8200000000;
-            ret.right = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Right)) * 3.8200000000;
-            ret.bottom = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Bottom)) * 3.8200000000;
+            // Margins are read as millimetre text from the spin boxes and turned into layout units
+            // with the same factor as the page size below.
+            ret.left = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Left)) * CONSTS.universal_PointToPrintMilimeter;
+            ret.top = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Top)) * CONSTS.universal_PointToPrintMilimeter;
+            ret.right = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Right)) * CONSTS.universal_PointToPrintMilimeter;
+            ret.bottom = Convert.ToDouble(getOption(PrintShared.PrintOptionEnum.Arrange_Rect_Margin_Bottom)) * CONSTS.universal_PointToPrintMilimeter;
 
             double[] doubleArray = this.getPreviewPaperWidthHeight();
             // 3.7795275593333 is 96 / 25.4, which turns millimetres into WPF device-independent
             // units at 96 per inch. For portrait A4 this is 210 × 3.7795 ≈ 793.7 wide. With 5 mm
-            // side margins (5 × 3.82 = 19.1 each), max_x ≈ 793.7 − 38.2 = 755.5.
+            // side margins (5 × 3.7795 ≈ 18.9 each), max_x ≈ 793.7 − 37.8 = 755.9.
             double tempWidth = doubleArray[0] * 3.7795275593333;
             double tempHeight = doubleArray[1] * 3.7795275593333;
             // The printable area is the page minus both margins. Margins wider than the page give
@@ -524,7 +524,7 @@ namespace PelvaFen
                 {
                     Utils.Deserialize<PrintParams>(fName, out pp);
                     this.previewImpl.setBypassEvents(true);
-                    this.prn_PaperSizesList.SelectedItem = pp.PageSize;
+                    this.prn_PaperSizesList.SelectedItem = pp.PaperSize;
                     this.prn_PaperOrientation.SelectedItem = pp.PageOrientation;
                     this.myLeftMargin.Value = pp.PageLeftMargin;
                     this.myTopMargin.Value = pp.PageTopMargin;
@@ -570,7 +570,7 @@ namespace PelvaFen
                 if (fileName != "pelvafen")
                     Settings_list.Items.Add(fileName);
             }
-            if (Settings_list.Items.IndexOf(selected) > 0)
+            if (Settings_list.Items.IndexOf(selected) >= 0)
                 Settings_list.SelectedItem = selected;
             else Settings_list.SelectedIndex = 0;
         }

@@ -181,235 +181,32 @@ namespace PelvaFen
         //---------------------------------------------------------
 
         
-        private class PrintingStruct
-        {
-            /// <summary>
-            /// These fields hold the cursor position on the current page canvas. line_y is the
-            /// tallest label in the current row and sets how far the next row moves down.
-            /// </summary>
-            public double current_x;
-            public double current_y;
-            public double line_y;
-            public double margin_right;
-            public double margin_bottom;
-
-            public double width;
-            public double height;
-
-            public Canvas current_canvas;
-        }
-        
         /// <summary>
-        /// Lays out every label of every set across page canvases and returns the pages in order.
-        /// The first page is created before any labels, so the list always has at least one page.
+        /// Lays out every label of the program's label list across page canvases with
+        /// PrintLabelSetPreparer and returns the pages in order; there is always at least one page.
+        /// The label gaps are millimetres, turned into layout units at 3.79 per mm as the labels are.
         /// </summary>
         public static List<Canvas> prepare_labels(IPrintGUI parent, PrintShared.PrintProperties properties, bool preview)
         {
-            List<Canvas> all_canvases = new List<Canvas>();
-            var color = new SolidColorBrush(Colors.White);
-
-            PrintingStruct current_vars = new PrintingStruct() {
-                current_x = 0,
-                current_y = 0,
-                line_y = 0,
-
-                current_canvas = setupPrintCanvas(parent, properties)
-            };
-            all_canvases.Add(current_vars.current_canvas);
-            // The 3.82 factor turns the option value into layout units, and is used for label
-            // sizes too. A margin of 2 gives 7.64.
-            current_vars.margin_right = Convert.ToDouble(parent.getOption(PrintShared.PrintOptionEnum.Label_Margin_Right)) * 3.82;
-            current_vars.margin_bottom = Convert.ToDouble(parent.getOption(PrintShared.PrintOptionEnum.Label_Margin_Bottom)) * 3.82;
-
-            DranoroLabelList.forEachLabel(delegate(LabelSet labelset)
-                {
-                    labelset.Init();
-
-                    current_vars.width = labelset.LabelWidth * 3.82;
-                    current_vars.height = labelset.LabelHeight * 3.82;
-                    var elements = labelset.Elements;
-                    int quantity = labelset.LabelQuantity;
-
-                        // The special template forces a row break both before and after its
-                        // labels, when that global is on.
-                        if (labelset.TemplateName == Globals.special_template_name)
-                            if (Globals.special_template)
-                                addLineBreak(current_vars);
-                    
-                    // A set with zero or negative quantity adds nothing, though the row break
-                    // before it has already happened.
-                    if (quantity < 1) return;
-
-                    // The preview draws each set once and reuses that canvas for every copy, so
-                    // per-copy content is not shown in the preview.
-                    if (preview)
-                    {
-                        dynamic canvas_pair = createLabelsCanvas(current_vars.width, current_vars.height, elements, labelset);
-                        Canvas labels_canvas = canvas_pair.labels_canvas;
-
-                        for (int i = 0; i < quantity; ++i) {
-                            addCanvas(parent, labels_canvas, current_vars, properties, all_canvases);
-                        }
-                    }
-                    else //print
-                    {
-                        int ordinal = 0;
-                        dynamic canvas_pair = createLabelsCanvas(current_vars.width, current_vars.height, elements, labelset, ordinal);
-                        ordinal++;
-                        Canvas labels_canvas = canvas_pair.labels_canvas;
-
-                        addCanvas(parent, labels_canvas, current_vars, properties, all_canvases);
-                        // When any element needs a unique canvas, each copy is drawn again with
-                        // its own ordinal, 0 to quantity-1. Otherwise the first canvas is
-                        // repeated.
-                        if (canvas_pair.needs_unique_canvas)
-                        {
-                            for (; ordinal < quantity; ++ordinal)
-                            {
-                                dynamic unique_pair = createLabelsCanvas(current_vars.width, current_vars.height, elements, labelset, ordinal);
-                                labels_canvas = unique_pair.labels_canvas;
-                                addCanvas(parent, labels_canvas, current_vars, properties, all_canvases);
-                            }
-                        }
-                        else
-                        {
-                            for (; ordinal < quantity; ++ordinal)
-                            {
-                                addCanvas(parent, labels_canvas, current_vars, properties, all_canvases);
-                            }
-                        }
-                    }
-
-                    if (Globals.line_break) addLineBreak(current_vars);
-                        if (labelset.TemplateName == Globals.special_template_name)
-                            if (Globals.special_template)
-                                addLineBreak(current_vars);
-                } );
-
-            return all_canvases;
-        }
-
-        private static object createLabelsCanvas(double width, double height, List<Element> elements, LabelSet labelset, int ordinal=-1)
-        {
-            bool needs_unique_canvas = false;
-
-            Canvas labels_canvas = new Canvas {
-                Width = width, 
-                Height = height 
-            };
-            
-            foreach (var element in elements)
+            var preparerProperties = new Code.LabelPrinting.PrintProperties
             {
-                // In preview the ordinal stays at the default of -1.
-                var el = DranoroLabelManager.drawElement(element, labelset, ordinal);
-                var elem = el.ui_elem;
-                if (el.needs_unique_canvas) needs_unique_canvas = true;
-
-                if(elem != null) {
-                    labels_canvas.Children.Add(elem);
-                }
-            }
-
-            //this is so that a fixed multiple labels has always the same width and height, no matter the inside elements
-            var rect = new Rectangle {
-                Width = width, 
-                Height = height, 
-                StrokeThickness = 1d,
-                Stroke = new SolidColorBrush(Colors.Transparent)
+                MarginLeft = properties.left,
+                MarginTop = properties.top,
+                MarginRight = properties.right,
+                MarginBottom = properties.bottom,
+                PrintableAreaWidth = properties.max_x,
+                PrintableAreaHeight = properties.max_y,
+                LabelGapWidth = Convert.ToDouble(parent.getOption(PrintShared.PrintOptionEnum.Label_Margin_Right)) * 3.79,
+                LabelGapHeight = Convert.ToDouble(parent.getOption(PrintShared.PrintOptionEnum.Label_Margin_Bottom)) * 3.79,
+                BitmapScalingMode = (BitmapScalingMode)parent.getOption(PrintShared.PrintOptionEnum.BitmapScalingMode),
+                ShouldUseLayoutRounding = Convert.ToBoolean(parent.getOption(PrintShared.PrintOptionEnum.UseLayoutRounding)),
+                ConfigureVisualBrush = true.Equals(parent.getOption(PrintShared.PrintOptionEnum.VisualBrush))
             };
-            // This transparent rectangle is added last and makes the canvas keep the full label
-            // size.
-            labels_canvas.Children.Add(rect);
 
-            return new {
-                labels_canvas = labels_canvas, 
-                needs_unique_canvas = needs_unique_canvas
-            };
+            return new Code.LabelPrinting.PrintLabelSetPreparer(preparerProperties)
+                .PreparePages(MainWindowCode.DranoroLabelList.LabelsList, preview);
         }
 
-        private static void addLineBreak(PrintingStruct s)
-        {
-            s.current_y += s.line_y + s.margin_bottom;
-            s.line_y = 0;
-            s.current_x = 0;
-        }
-        private static void canvas_checkIfCanFit(IPrintGUI parent, PrintingStruct s, PrintShared.PrintProperties properties, List<Canvas> all_canvases)
-        {
-            // A new row starts only when the row already holds a label, so a label wider than the
-            // page still goes in alone instead of looping.
-            if (s.current_x > 0 && (s.current_x + s.width) > properties.max_x)
-            {
-                s.current_y += s.line_y + s.margin_bottom;
-                s.line_y = 0;
-                s.current_x = 0;
-            }
-            // The same guard applies to pages: a label taller than the page is placed on an empty
-            // page instead of adding pages without end.
-            if (s.current_y > 0 && (s.current_y + s.height) > properties.max_y)
-            {
-                s.current_canvas = setupPrintCanvas(parent, properties);
-                all_canvases.Add(s.current_canvas);
-                s.current_y = 0;
-                s.line_y = 0;
-                s.current_x = 0;
-            }
-        }
-        private static void addCanvas(IPrintGUI parent, Canvas labels_canvas, PrintingStruct s, PrintShared.PrintProperties properties, List<Canvas> all_canvases)
-        {
-            canvas_checkIfCanFit(parent, s, properties, all_canvases);
-
-            // The label is painted as a VisualBrush background, so one labels_canvas can be shown
-            // in many places. A UIElement can have only one parent.
-            VisualBrush brush = new VisualBrush(labels_canvas);
-            if (true.Equals(parent.getOption(PrintShared.PrintOptionEnum.VisualBrush)))
-            {
-                brush.TileMode = TileMode.None;
-                brush.AlignmentX = AlignmentX.Left; brush.AlignmentY = AlignmentY.Top;
-                brush.Stretch = Stretch.None;
-            }
-
-            Canvas labels_parent_canvas = new Canvas();
-            labels_parent_canvas.Background = brush;
-            labels_parent_canvas.Width = s.width;
-            labels_parent_canvas.Height = s.height;
-
-            setupCanvas(labels_parent_canvas, parent);
-        
-            Canvas.SetLeft(labels_parent_canvas, s.current_x);
-            Canvas.SetTop(labels_parent_canvas, s.current_y);
-            s.current_canvas.Children.Add(labels_parent_canvas);
-
-
-            canvas_advancePosition(s);
-        }
-        private static void canvas_advancePosition(PrintingStruct s)
-        {
-            s.current_x += s.width + s.margin_right;
-            // The row height grows to the tallest label in the row, which the next row break adds
-            // to current_y.
-            if(s.height > s.line_y) s.line_y = s.height;
-        }
-
-        private static Canvas setupPrintCanvas(IPrintGUI parent, PrintShared.PrintProperties properties)
-        {
-            Canvas canvas = new Canvas();
-            // TextBoxes on the page use the TextBoxPrint style, which must exist in the
-            // application resources or FindResource throws.
-            canvas.Resources.Add(typeof(TextBox), Application.Current.FindResource("TextBoxPrint"));
-
-            setupCanvas(canvas, parent);
-            canvas.Margin = new Thickness(properties.left, properties.top, properties.right, properties.bottom);
-            canvas.Width = properties.max_x;
-            canvas.Height = properties.max_y;
-
-            return canvas;
-        }
-        private static void setupCanvas(Canvas c, IPrintGUI parent)
-        {
-            RenderOptions.SetBitmapScalingMode(c, (BitmapScalingMode)parent.getOption(PrintShared.PrintOptionEnum.BitmapScalingMode));
-            c.UseLayoutRounding = Convert.ToBoolean(parent.getOption(PrintShared.PrintOptionEnum.UseLayoutRounding));
-        }
-        
         public static FixedDocument setupFixedDocument(List<Canvas> canvases, 
                                                 PrintShared.PrintProperties properties, double[] previewPaperWidthHeight)
         {

@@ -337,6 +337,7 @@ namespace PelvaFen.FileImport
                 FilePath = dialog.FileName;
                 // Only the directory is remembered, to open the next dialog there.
                 settings.CsvImportPath = System.IO.Path.GetDirectoryName(dialog.FileName);
+                settings.Save();
             }
         }
 

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Xml;
 using System.Xml.Linq;
 
+using PelvaFen.Code.XmlElements;
 using CsvLine = PelvaFen.Code.Csv.CsvLine;
 
 namespace PelvaFen.FileImport
@@ -99,7 +100,6 @@ namespace PelvaFen.FileImport
 			// The wizard quantity replaces the template's quantity only when one was chosen.
 			if (labelQuantity.HasValue)
 				label.LabelQuantity = labelQuantity.Value;
-			label.Init();
 
 			_mainWindow.AddLabel(label, labelTitle);
 		}

@@ -230,6 +230,10 @@ namespace PelvaFen.MainWindowCode {
          labelsListBox.SelectedIndex = 0;
       }
 
+      public static void setCurrentLabel_theLast() {
+         labelsListBox.SelectedIndex = labelsListBox.Items.Count - 1;
+      }
+
       /// <summary>
       /// The item is removed from both lists, then the selection stays at the same position, or
       /// moves to the new last item if the end was removed; with an empty list nothing is selected.

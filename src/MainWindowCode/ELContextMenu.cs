@@ -83,7 +83,7 @@ namespace PelvaFen.MainWindowCode {
                         options.Items.Add(MakeMenuItem(currentLine.Substring(1), currentLine.Substring(1)));
                   }
                   else
-                     Globals.el_ContextMenu.Items.Add(MakeMenuItem(currentLine, currentLine));
+                     Globals.el_ContextMenu.Items.Add(MakeMenuItem(currentLine.Substring(1), currentLine.Substring(1)));
                }
                // A "#" line does not close the open submenu, so later "-" lines still go into it.
                if (currentLine.StartsWith("#")) { // Separator

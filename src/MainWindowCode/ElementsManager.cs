@@ -111,7 +111,7 @@ namespace PelvaFen.MainWindowCode {
                 if (((EL_TextBox)pack.element).IsEditable)
                     name = "Textbox [" + ++text_box_count + "]";
                 else
-                    name = "Text [" + ++label_count + "]";
+                    name = "Label [" + ++label_count + "]";
             }
 
             else if (pack.element is EL_Line)

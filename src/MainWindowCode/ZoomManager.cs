@@ -34,6 +34,18 @@ namespace PelvaFen.MainWindowCode
             updateZoomScale();
         }
 
+        public void zoom_in()
+        {
+            zoom_scale += 0.5;
+            updateZoomScale();
+        }
+
+        public void zoom_out()
+        {
+            zoom_scale -= 0.5;
+            updateZoomScale();
+        }
+
         public void updateZoomScale()
         {
             // Clamped to 1..6. At 6 the panel becomes 3330 x 3330 and the border is scaled by 1.5.

@@ -21,6 +21,14 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             return wrapping_setting;
         }
 
+        /// <summary>
+        /// Wrapping is only applied when text boxes are built, so the caller redraws the label.
+        /// </summary>
+        public static void changeWrappingSetting(bool wrap)
+        {
+            wrapping_setting = wrap ? TextWrapping.Wrap : TextWrapping.NoWrap;
+        }
+
         public static FrameworkElement Draw(EL_TextBox textBox, PrintingContext context)
         {
             Check.IsNotNull(textBox, "textBox");

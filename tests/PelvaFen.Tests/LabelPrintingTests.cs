@@ -1,0 +1,80 @@
+using System;
+using PelvaFen.Code.LabelPrinting;
+using PelvaFen.Code.XmlElements;
+using Xunit;
+
+namespace PelvaFen.Tests
+{
+    public class LabelPrintingTests
+    {
+        private static LabelSet LabelWithPrefixAndSpecimen(string prefix, string specimen)
+        {
+            var set = new LabelSet { LabelQuantity = 3 };
+            set.Elements.Add(new EL_TextBox { Text = prefix, Flag = EL_TextBox.FlagValue.Prefix });
+            set.Elements.Add(new EL_TextBox { Text = specimen, Flag = EL_TextBox.FlagValue.SpecimenID });
+            return set;
+        }
+
+        [Fact]
+        public void PrintingContextGivesEachLabelItsOwnTextAndBarcodeData()
+        {
+            var context = new PrintingContext(false);
+            var set = LabelWithPrefixAndSpecimen("AB-", "#05/[INC(n,0100)]");
+            context.StartNewLabelSet(set);
+
+            for (int ordinal = 0; ordinal < 3; ordinal++)
+            {
+                context.StartNewLabelInstance(ordinal);
+                string expected = "No " + (5 + ordinal).ToString("00") + " " + (100 + ordinal).ToString("0000");
+                // The counter is read once per label, however often the label shows it.
+                Assert.Equal(expected, context.ProcessText("No #05 [INC(n,0100)]"));
+                Assert.Equal("AB-" + (5 + ordinal).ToString("00") + "/" + (100 + ordinal).ToString("0000"), context.GetCodeBarData());
+            }
+        }
+
+        [Fact]
+        public void BarcodeDataWithoutFlaggedBoxesIsNoData()
+        {
+            var context = new PrintingContext(false);
+            context.StartNewLabelSet(new LabelSet());
+            context.StartNewLabelInstance(0);
+            Assert.Equal(PrintingContext.CodeBarNoDataText, context.GetCodeBarData());
+        }
+
+        [Fact]
+        public void TextWithoutFunctionOrOrdinalStaysAsWritten()
+        {
+            var context = new PrintingContext(false);
+            context.StartNewLabelInstance(2);
+            Assert.Equal("# 5 {tag} [x]", context.ProcessText("# 5 {tag} [x]"));
+            Assert.Equal("", context.ProcessText(""));
+        }
+
+        [Fact]
+        public void UnknownFunctionFailsWhenPrinted()
+        {
+            var context = new PrintingContext(false);
+            context.StartNewLabelInstance(0);
+            var error = Assert.Throws<InvalidOperationException>(() => context.ProcessText("a[FOO(x)]"));
+            Assert.Contains("FOO", error.Message);
+        }
+
+        [Fact]
+        public void SettingARoleKeepsOneBoxPerRole()
+        {
+            var first = new EL_TextBox { Flag = EL_TextBox.FlagValue.Prefix };
+            var second = new EL_TextBox { Flag = EL_TextBox.FlagValue.SpecimenID };
+            var set = new LabelSet();
+            set.Elements.Add(first);
+            set.Elements.Add(second);
+
+            set.setCurrentOrdinalPrefix(second);
+            Assert.Equal(EL_TextBox.FlagValue.None, first.Flag);
+            Assert.Equal(EL_TextBox.FlagValue.Prefix, second.Flag);
+
+            set.setCurrentOrdinalSpecimenId(first);
+            Assert.Equal(EL_TextBox.FlagValue.SpecimenID, first.Flag);
+            Assert.Equal(EL_TextBox.FlagValue.Prefix, second.Flag);
+        }
+    }
+}
