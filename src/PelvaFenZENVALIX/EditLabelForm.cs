@@ -256,7 +256,7 @@ namespace PelvaFenZENVALIX
         public bool InicjowanieKontrolekEdycji()
         {
             // upewnienie sie ze plik edit.elt istnieje; w razie potrzeby wyswietlenie stosownej informacji i zatrzymanie dzialania funkcji
-            string tpname = "Templates\\edit.elt";
+            string tpname = System.IO.Path.Combine("Templates", "edit.elt");
             if (!System.IO.File.Exists(tpname))
             {
                 System.Windows.Forms.MessageBox.Show("File " + tpname + " is missing or has incorrect structure.", "PelvaFen");
@@ -404,7 +404,7 @@ namespace PelvaFenZENVALIX
                 // przeladuj biezacy szablon w MainForm (jezeli taki istnieje)
                 if (uchwytFormy.szablonEtykiety.iTemplateName == txtTemplateName.Text)
                 {
-                    uchwytFormy.szablonEtykiety.LoadTemplate("Templates\\" + txtTemplateName.Text + ".elt");
+                    uchwytFormy.szablonEtykiety.LoadTemplate(System.IO.Path.Combine("Templates", txtTemplateName.Text + ".elt"));
                     // After the reload, both the real-size view and the preview in the main window
                     // are redrawn from the reloaded template.
                     uchwytFormy.pbxOryginal.Image = uchwytFormy.szablonEtykiety.RealSizeLabel(uchwytFormy.pbxOryginal.Width, uchwytFormy.pbxOryginal.Height);
