@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using PelvaFen.Code.LabelPrinting;
 using PelvaFen.Code.XmlElements;
+using PelvaFen.MainWindowCode;
 using Xunit;
 
 namespace PelvaFen.Tests
@@ -75,6 +78,21 @@ namespace PelvaFen.Tests
             set.setCurrentOrdinalSpecimenId(first);
             Assert.Equal(EL_TextBox.FlagValue.SpecimenID, first.Flag);
             Assert.Equal(EL_TextBox.FlagValue.Prefix, second.Flag);
+        }
+    
+        [Fact]
+        public void FunctionsOfThePackAreListedOnceEachInOrder()
+        {
+            var first = new LabelSet();
+            first.Elements.Add(new EL_TextBox { Text = "[INC(b,01)] and [inc(A,5)]" });
+            var second = new LabelSet();
+            second.Elements.Add(new EL_TextBox { Text = "[INC(A,5)]" });
+            second.Elements.Add(new EL_Line());
+
+            var options = FunctionOption.DetectAllFunctions(new List<LabelSet> { first, second });
+
+            Assert.Equal(new[] { "[inc(A,5)]", "[INC(b,01)]" }, options.Select(o => o.FullText));
+            Assert.Equal(("INC", "A", "5"), (options[0].FnName, options[0].FnArg1, options[0].FnArg2));
         }
     }
 }
