@@ -36,6 +36,21 @@ namespace PelvaFen.Tests
         }
 
         [Fact]
+        public void PrefixAndSpecimenAreParsedEachOnTheirOwn()
+        {
+            var context = new PrintingContext(false);
+            context.StartNewLabelSet(LabelWithPrefixAndSpecimen("AB#", "5"));
+            context.StartNewLabelInstance(1);
+            Assert.Equal("AB#5", context.GetCodeBarData());
+
+            var noText = new LabelSet();
+            noText.Elements.Add(new EL_TextBox { Flag = EL_TextBox.FlagValue.Prefix });
+            context.StartNewLabelSet(noText);
+            context.StartNewLabelInstance(0);
+            Assert.Equal("", context.GetCodeBarData());
+        }
+
+        [Fact]
         public void BarcodeDataWithoutFlaggedBoxesIsNoData()
         {
             var context = new PrintingContext(false);

@@ -113,7 +113,8 @@ namespace PelvaFen.Code.LabelPrinting
 
         /// <summary>
         /// When several boxes carry the same flag, the last one in element order wins. The data is
-        /// the prefix text followed directly by the specimen text, with no separator.
+        /// the prefix text followed directly by the specimen text, with no separator; each text is
+        /// parsed on its own, so an ordinal never runs across the join.
         /// </summary>
         private ITextProducer GetCodeBarDataProducer()
         {
@@ -141,16 +142,9 @@ namespace PelvaFen.Code.LabelPrinting
 
             if (text1 != null)
             {
-                string text = text1.Text;
-
-                if (text2 != null)
-                {
-                    // The buffer is in use here before Produce clears it again in GetCodeBarData,
-                    // so the two uses never overlap.
-                    text = _sb.Clear().Append(text).Append(text2.Text).ToString();
-                }
-
-                _currentCodeBarDataProducer = _parser.Parse(text);
+                _currentCodeBarDataProducer = text2 != null
+                    ? new CompositeTextProducer(new[] { _parser.Parse(text1.Text), _parser.Parse(text2.Text) })
+                    : _parser.Parse(text1.Text);
             }
             else if (text2 != null)
             {

@@ -21,7 +21,9 @@ namespace PelvaFen.Code.LabelPrinting.Functions
 
         public ITextProducer Parse(string text)
         {
-            // The cache key is the exact template text, compared with the invariant culture.
+            // The cache key is the exact template text, compared with the invariant culture; null
+            // is kept as the empty text.
+            text = text ?? string.Empty;
             if (!_cache.TryGetValue(text, out var producer))
             {
                 var producers = RawParse(text);
