@@ -25,6 +25,7 @@ namespace PelvaFen
             this.previewImpl = new PreviewImpl(this);
             InitializeComponent();
 			this.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+            this.previewArea.LayoutTransform = new ScaleTransform(Globals.elpPrintZoomLevel / 100, Globals.elpPrintZoomLevel / 100);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -126,7 +127,7 @@ namespace PelvaFen
 
         public void addToGrid(UIElement elem)
         {
-            this.grid.Children.Add(elem);
+            this.previewArea.Children.Add(elem);
         }
         
         /// <summary>

@@ -69,6 +69,14 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             myImage.Width = graphics.Width * 3.79;
             myImage.HorizontalAlignment = HorizontalAlignment.Center;
             myImage.VerticalAlignment = VerticalAlignment.Center;
+
+            // Printed barcodes keep the quiet zones of the settings, in mm, blank inside their box.
+            if (!context.IsPreviewMode && graphics.Flag != EL_Graphics.FlagValue.None)
+            {
+                myImage.Margin = new Thickness(Globals.LeftMarginQuietZone * 3.79, Globals.TopMarginQuietZone * 3.79, 0, 0);
+                myImage.Width = Math.Max(0, myImage.Width - (Globals.LeftMarginQuietZone + Globals.RightMarginQuietZone) * 3.79);
+                myImage.Height = Math.Max(0, myImage.Height - (Globals.TopMarginQuietZone + Globals.BottomMarginQuietZone) * 3.79);
+            }
             return myImage;
         }
 
