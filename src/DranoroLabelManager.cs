@@ -117,6 +117,17 @@ namespace PelvaFen
             coreButtons.hideButtons();
         }
 
+        /// <summary>
+        /// The label size is scaled by 3.79 per unit, as its elements are, and then by 4 for the
+        /// border, whose zoom is a quarter of the canvas zoom. For example, a width of 14 gives
+        /// about 212.2.
+        /// </summary>
+        public void SetBorderSize(LabelSet label)
+        {
+            l_border.Width = label.LabelWidth * 3.79 * 4;
+            l_border.Height = label.LabelHeight * 3.79 * 4;
+        }
+
         public void SetBorderVisibility(Visibility visibility)
         {
             l_border.Visibility = visibility;
@@ -128,11 +139,7 @@ namespace PelvaFen
             clearLabel();
 
             label_quantity.Text = label.LabelQuantity.ToString();
-            // The label size is scaled by 3.79 per unit, as its elements are, and then by 4 for the
-            // border, whose zoom is a quarter of the canvas zoom. For example, a width of 14 gives
-            // about 212.2.
-            l_border.Width = label.LabelWidth * 3.79 * 4;
-            l_border.Height = label.LabelHeight * 3.79 * 4;
+            SetBorderSize(label);
 
             var context = PreviewContext(label);
             foreach (Element element in label.Elements)
