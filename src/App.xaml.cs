@@ -19,10 +19,10 @@ namespace PelvaFen
         private void SetCulture()
         {
        
-                // Uses the UI culture so WPF number and date formatting follow the user's locale
-                // instead of the default en-US.
+                // Uses the regional format culture so WPF number and date formatting follow the
+                // user's locale instead of the default en-US.
                 var culture =
-                System.Windows.Markup.XmlLanguage.GetLanguage(CultureInfo.CurrentUICulture.Name);
+                System.Windows.Markup.XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.Name);
             {
                 // OverrideMetadata may be called only once per type per AppDomain, so this must
                 // run exactly once at startup.

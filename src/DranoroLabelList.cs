@@ -108,7 +108,7 @@ namespace PelvaFen
                 for (int j = 0; j < quantity; j++)
                 {
                     // insert template name field
-                    sb.Append("\"" + labelset.TemplateName + "\"").Append(csv_separator);
+                    sb.Append("\"" + labelset.TemplateName?.Replace("\"", "\"\"") + "\"").Append(csv_separator);
 
                     foreach (Element element in labelset.Elements)
                     {

@@ -208,7 +208,7 @@ namespace PelvaFen
                 EL_TextBox gui_text = (EL_TextBox)extra_data.element;
                 string strColD = "";
 
-                if (extra_data.framework_element is TextBox)
+                if (framework_element is TextBox)
                 {
                     System.Windows.Controls.TextBox myTextBox = (System.Windows.Controls.TextBox)framework_element;
                     EL_TextBox z = (EL_TextBox)element;
@@ -222,7 +222,7 @@ namespace PelvaFen
                     myTextBox.Foreground = chBrush;
                 }
 
-                if (extra_data.framework_element is Label)
+                if (framework_element is Label)
                 {
                     System.Windows.Controls.Label myLabel = (System.Windows.Controls.Label)framework_element;
                     EL_TextBox z = (EL_TextBox)element;

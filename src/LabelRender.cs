@@ -24,13 +24,13 @@ namespace PelvaFen
             used_ordinal = false;
 
             System.Windows.Controls.Label d = new System.Windows.Controls.Label();
-            d.Content = textBox.Text;
+            d.Content = textBox.Text?.Replace("_", "__");
             if (optional_ordinal != -1)
             {
                 int idx = textBox.Text.IndexOf('#');
                 if (idx != -1)
                 {
-                    d.Content = Utils.ReplaceSpecialOrdinal(textBox.Text, idx, optional_ordinal);
+                    d.Content = Utils.ReplaceSpecialOrdinal(textBox.Text, idx, optional_ordinal).Replace("_", "__");
                     used_ordinal = true;
                 }
             }

@@ -45,15 +45,16 @@ namespace PelvaFen
             prn_PaperOrientation.Items.Add("Portrait");
             prn_PaperOrientation.Items.Add("Landscape");
             prn_PaperOrientation.SelectedValue = "Portrait";
-            // The template and config folders are resolved from the current directory.
+            // The template and config folders are resolved from the base directory, like the
+            // files loaded and saved below.
             // Directory.GetFiles throws if either folder does not exist.
-            string[] fileList = Directory.GetFiles(Environment.CurrentDirectory + @"\Templates", "*.ELT");
+            string[] fileList = Directory.GetFiles(Path.Combine(Globals.baseDir, "Templates"), "*.ELT");
             foreach (string file in fileList)
             {
                 string fileName = Path.GetFileNameWithoutExtension(file);
                 special_template_name.Items.Add(fileName);
             }
-            string[] configList = Directory.GetFiles(Environment.CurrentDirectory + @"\Config", "*.cfg");
+            string[] configList = Directory.GetFiles(Path.Combine(Globals.baseDir, "Config"), "*.cfg");
             foreach (string file in configList)
             {
                 string fileName = Path.GetFileNameWithoutExtension(file);
@@ -347,7 +348,7 @@ namespace PelvaFen
                 // The list is rebuilt from disk so that a newly created file shows up. Clearing
                 // the list also fires SelectionChanged.
                 Settings_list.Items.Clear();
-                string[] configList = Directory.GetFiles(Environment.CurrentDirectory + @"\Config", "*.cfg");
+                string[] configList = Directory.GetFiles(Path.Combine(Globals.baseDir, "Config"), "*.cfg");
                 foreach (string file in configList)
                 {
                     string fileName = Path.GetFileNameWithoutExtension(file);
@@ -557,14 +558,14 @@ namespace PelvaFen
             string selected = Convert.ToString(Settings_list.SelectedItem);
             DeleteWindow labelSettingsWindow = new DeleteWindow();
             labelSettingsWindow.Title = "Delete settings file";
-            labelSettingsWindow.FileDirectory = "Config";
+            labelSettingsWindow.FileDirectory = Path.Combine(Globals.baseDir, "Config");
             labelSettingsWindow.FileFilter = "*.cfg";
             labelSettingsWindow.FileDeleted += new FileDeletedEventHandler(LabelSettings_FileDeleted);
             labelSettingsWindow.ShowDialog();
             // The list is refreshed after the delete dialog closes, whether or not anything was
             // deleted.
             Settings_list.Items.Clear();
-            string[] configList = Directory.GetFiles(Environment.CurrentDirectory + @"\Config", "*.cfg");
+            string[] configList = Directory.GetFiles(Path.Combine(Globals.baseDir, "Config"), "*.cfg");
             foreach (string file in configList)
             {
                 string fileName = Path.GetFileNameWithoutExtension(file);

@@ -157,9 +157,9 @@ namespace PelvaFen
                 //based on http://stackoverflow.com/questions/29942649/pagemediasize-bad-print-size
                 //american
                 case "Letter" : dialog.PrintTicket.PageMediaSize = new PageMediaSize(PageMediaSizeName.NorthAmericaLetter); return;
-                // Half Letter has no named size here, so it is given as 139.70 x 215.90 with
-                // PageMediaSizeName.Unknown.
-                case "Half Letter" : dialog.PrintTicket.PageMediaSize = new PageMediaSize(PageMediaSizeName.Unknown, 139.70, 215.90); return;
+                // Half Letter has no named size here, so it is given as 139.70 x 215.90 mm, in
+                // 1/96-inch units, with PageMediaSizeName.Unknown.
+                case "Half Letter" : dialog.PrintTicket.PageMediaSize = new PageMediaSize(PageMediaSizeName.Unknown, 139.70 * CONSTS.universal_PointToPrintMilimeter, 215.90 * CONSTS.universal_PointToPrintMilimeter); return;
                 case "Legal" : dialog.PrintTicket.PageMediaSize = new PageMediaSize(PageMediaSizeName.NorthAmericaLegal); return;
                 //iso
                 case "A3" : dialog.PrintTicket.PageMediaSize = new PageMediaSize(PageMediaSizeName.ISOA3); return;

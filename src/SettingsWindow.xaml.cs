@@ -227,6 +227,7 @@ namespace PelvaFen
                 Globals.el_ContextMenu.Items.Clear();
                 ELContextMenu.MakeDefaultContextMenu();
                 ELContextMenu.CreateExtensionContextMenu(specialChars.Text);
+                Globals.specialchars = specialChars.Text;
             }
         }
 

@@ -59,9 +59,9 @@ namespace PelvaFen
                     return;
                 }
 
-                // Keeps the lowest index where name sorts before the entry; with none, it is
-                // appended at the end.
-                if (compareValue < 0)
+                // Keeps the lowest index after the first entry where name sorts before the entry;
+                // with none, it is appended at the end.
+                if (compareValue < 0 && i > 0)
                 {
                     if (insertIndex > i)
                         insertIndex = i;

@@ -165,14 +165,16 @@ namespace PelvaFen
             try
             {
                 System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://www.update.example/" + fileName);
-                System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
-                if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse())
                 {
-                    return true;
-                }
-                else
-                {
-                    return false;
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
                 }
             }
             catch

@@ -56,10 +56,12 @@ namespace PelvaFen.Code
             // found.
             var key = value.ToUpperInvariant();
             BrushGetter getter;
-            // The fast path returns an existing entry without taking the lock. Only a miss falls
-            // through to the locked section.
-            if (_cache.TryGetValue(key, out getter))
-                return getter.GetBrush();
+            // The fast path returns an existing entry under the lock, so it never reads the
+            // dictionary while another thread adds to it. Only a miss falls through to the adding
+            // section.
+            lock (_cache)
+                if (_cache.TryGetValue(key, out getter))
+                    return getter.GetBrush();
 
             // The dictionary itself is the lock object, so string and Color lookups serialise
             // against each other when adding.
@@ -97,8 +99,9 @@ namespace PelvaFen.Code
             // prepopulated Transparent brush.
             var key = color.ToString(CultureInfo.InvariantCulture);
             BrushGetter getter;
-            if (_cache.TryGetValue(key, out getter))
-                return getter.GetBrush();
+            lock (_cache)
+                if (_cache.TryGetValue(key, out getter))
+                    return getter.GetBrush();
 
             lock (_cache)
             {

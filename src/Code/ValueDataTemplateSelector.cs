@@ -12,9 +12,9 @@ namespace PelvaFen.Code
 
 		public override DataTemplate SelectTemplate(object item, DependencyObject container)
 		{
-			// On object, == compares references, so an equal value held in a different instance
-			// gets DefaultTemplate.
-			return ReferenceValue == item ? AlternateTemplate : DefaultTemplate;
+			// Compared by value, so an equal value held in a different or boxed instance also gets
+			// AlternateTemplate.
+			return Equals(ReferenceValue, item) ? AlternateTemplate : DefaultTemplate;
 		}
 	}
 }

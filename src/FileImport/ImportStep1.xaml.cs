@@ -169,7 +169,7 @@ namespace PelvaFen.FileImport
                     readData = fs.Read(sampleData, 0, SampleSize);
                 }
             }
-            catch(IOException)
+            catch(Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 MessageBox.Show(Translations.GeneralStrings.FileIOError, Translations.GeneralStrings.ErrorTitle, MessageBoxButton.OK, MessageBoxImage.Error);
                 // Zero doubles as "error" and "empty file", so an empty file shows no preview and
@@ -210,7 +210,7 @@ namespace PelvaFen.FileImport
             {
                 MessageBox.Show(Translations.GeneralStrings.BinaryDataFoundError, Translations.GeneralStrings.ErrorTitle, MessageBoxButton.OK, MessageBoxImage.Error);
             }
-            catch(IOException)
+            catch(Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 MessageBox.Show(Translations.GeneralStrings.FileIOError, Translations.GeneralStrings.ErrorTitle, MessageBoxButton.OK, MessageBoxImage.Error);
             }

@@ -73,7 +73,7 @@ namespace PelvaFen.MainWindowCode {
          foreach (var aLabelSet in LabelsList) {
             int qnt = aLabelSet.LabelQuantity;
             for (int j = 0; j < qnt; j++) {
-               strb.Append("\"" + aLabelSet.TemplateName + "\"").Append(sep);
+               strb.Append("\"" + aLabelSet.TemplateName?.Replace("\"", "\"\"") + "\"").Append(sep);
                foreach (var anElement in aLabelSet.Elements) {
                   var text = anElement.ToStringExport(j);
                   if (text != null) {

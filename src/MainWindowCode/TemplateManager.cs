@@ -60,10 +60,9 @@ namespace PelvaFen.MainWindowCode
                     label_template.SelectedIndex = i;
                     return;
                 }
-                // Keeps only the first entry that sorts after the name. The search starts at index
-                // 0, so "Default" is compared as well, and a name sorting before it is placed
-                // above it.
-                if (cmp < 0 && insert_pos > i)
+                // Keeps only the first entry that sorts after the name. "Default" at index 0 is
+                // compared for a duplicate only, so a name sorting before it still goes below it.
+                if (cmp < 0 && insert_pos > i && i > 0)
                     insert_pos = i;
             }
             label_template.Items.Insert(insert_pos, name);

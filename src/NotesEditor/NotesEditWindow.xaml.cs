@@ -242,22 +242,28 @@ namespace PelvaFen.NotesEditor
 
       // FileMode.Create truncates an existing file, so a failure after this point can leave it
       // partly written.
-      using (var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None))
+      try
       {
-        // Encoding.UTF8 writes a byte-order mark; the loader's detectEncoding flag reads it back
-        // as UTF-8.
-        using (var writer = new StreamWriter(fileStream, System.Text.Encoding.UTF8))
+        using (var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None))
         {
-          writer.Write(fileContent);
-          writer.Flush();
+          // Encoding.UTF8 writes a byte-order mark; the loader's detectEncoding flag reads it back
+          // as UTF-8.
+          using (var writer = new StreamWriter(fileStream, System.Text.Encoding.UTF8))
+          {
+            writer.Write(fileContent);
+            writer.Flush();
+          }
         }
+      }
+      catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+      {
+        // The text stays in the editor and unsaved, and the callers report the failure.
+        return false;
       }
 
       LastSave = DateTime.Now;
       IsChanged = false;
 
-      // Only true is returned; an I/O failure throws instead, so the callers' false branches never
-      // run from here.
       return true;
     }
 

@@ -381,6 +381,11 @@ namespace PelvaFenZENVALIX
             // przypisanie wygenerowanych linijek do kontrolek
             pbxLinijkaLewa.Image = bmpLinijkaLewa;
             pbxLinijkaGorna.Image = bmpLinijkaGorna;
+
+            LeftRuler.Dispose();
+            TopRuler.Dispose();
+            fntSmall.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>
@@ -993,12 +998,13 @@ namespace PelvaFenZENVALIX
         }
 
         /// <summary>
-        /// The arrow buttons read the current value from the text box, not from the model. They
-        /// rely on the box holding a parseable integer that matches the model. Left moves one pixel
-        /// toward 0 and stops at 0.
+        /// The arrow buttons read the current value from the text box, not from the model. The
+        /// picture boxes take no focus, so each first runs the box's Leave handler, which applies a
+        /// typed number or puts back the stored value. Left moves one pixel toward 0 and stops at 0.
         /// </summary>
         private void pbxLeftLeft_Click(object sender, EventArgs e)
         {
+            txtTextBoxLeft_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxLeft.Text);
             if (edit_value > 0)
             {
@@ -1014,6 +1020,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxLeftRight_Click(object sender, EventArgs e)
         {
+            txtTextBoxLeft_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxLeft.Text);
             if (edit_value < editTemplate.fLabelBmpWidth - editTemplate.iTemplatePinOffset)
             {
@@ -1028,6 +1035,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxTopLeft_Click(object sender, EventArgs e)
         {
+            txtTextBoxTop_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxTop.Text);
             if (edit_value > 0)
             {
@@ -1043,6 +1051,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxTopRight_Click(object sender, EventArgs e)
         {
+            txtTextBoxTop_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxTop.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - editTemplate.iTemplatePinOffset)
             {
@@ -1057,6 +1066,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxWidthLeft_Click(object sender, EventArgs e)
         {
+            txtTextBoxWidth_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxWidth.Text);
             if (edit_value > 8)
             {
@@ -1072,6 +1082,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxWidthRight_Click(object sender, EventArgs e)
         {
+            txtTextBoxWidth_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxWidth.Text);
             if (edit_value < editTemplate.fLabelBmpWidth - editTemplate.iTemplatePinOffset)
             {
@@ -1086,6 +1097,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxHeightLeft_Click(object sender, EventArgs e)
         {
+            txtTextBoxHeight_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxHeight.Text);
             if (edit_value > 8)
             {
@@ -1100,6 +1112,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxHeightRight_Click(object sender, EventArgs e)
         {
+            txtTextBoxHeight_Leave(sender, e);
             int edit_value = int.Parse(txtTextBoxHeight.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - editTemplate.iTemplatePinOffset)
             {
@@ -1175,6 +1188,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxX1Left_Click(object sender, EventArgs e)
         {
+            txtLineX1_Leave(sender, e);
             int edit_value = int.Parse(txtLineX1.Text);
             if (edit_value > 0)
             {
@@ -1189,6 +1203,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxX1Right_Click(object sender, EventArgs e)
         {
+            txtLineX1_Leave(sender, e);
             int edit_value = int.Parse(txtLineX1.Text);
             if (edit_value < editTemplate.fLabelBmpWidth - 1)
             {
@@ -1200,6 +1215,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxY1Left_Click(object sender, EventArgs e)
         {
+            txtLineY1_Leave(sender, e);
             int edit_value = int.Parse(txtLineY1.Text);
             if (edit_value > 0)
             {
@@ -1214,6 +1230,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxY1Right_Click(object sender, EventArgs e)
         {
+            txtLineY1_Leave(sender, e);
             int edit_value = int.Parse(txtLineY1.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - 1)
             {
@@ -1225,6 +1242,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxX2Left_Click(object sender, EventArgs e)
         {
+            txtLineX2_Leave(sender, e);
             int edit_value = int.Parse(txtLineX2.Text);
             if (edit_value > 0)
             {
@@ -1239,6 +1257,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxX2Right_Click(object sender, EventArgs e)
         {
+            txtLineX2_Leave(sender, e);
             int edit_value = int.Parse(txtLineX2.Text);
             if (edit_value < editTemplate.fLabelBmpWidth - 1)
             {
@@ -1250,6 +1269,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxY2Left_Click(object sender, EventArgs e)
         {
+            txtLineY2_Leave(sender, e);
             int edit_value = int.Parse(txtLineY2.Text);
             if (edit_value > 0)
             {
@@ -1264,6 +1284,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxY2Right_Click(object sender, EventArgs e)
         {
+            txtLineY2_Leave(sender, e);
             int edit_value = int.Parse(txtLineY2.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - 1)
             {
@@ -1278,6 +1299,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxGraphicsLeftLeft_Click(object sender, EventArgs e)
         {
+            txtGraphicsLeft_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsLeft.Text);
             if (edit_value > 0)
             {
@@ -1289,6 +1311,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxGraphicsLeftRight_Click(object sender, EventArgs e)
         {
+            txtGraphicsLeft_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsLeft.Text);
             if (edit_value < editTemplate.fLabelBmpWidth - 1)
             {
@@ -1300,6 +1323,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxGraphicsTopLeft_Click(object sender, EventArgs e)
         {
+            txtGraphicsTop_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsTop.Text);
             if (edit_value > 0)
             {
@@ -1311,6 +1335,7 @@ namespace PelvaFenZENVALIX
 
         private void pbxGraphicsTopRight_Click(object sender, EventArgs e)
         {
+            txtGraphicsTop_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsTop.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - 1)
             {
@@ -1325,6 +1350,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxGraphicsSizeLeft_Click(object sender, EventArgs e)
         {
+            txtGraphicsSize_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsSize.Text);
             if (edit_value > 5)
             {
@@ -1340,6 +1366,7 @@ namespace PelvaFenZENVALIX
         /// </summary>
         private void pbxGraphicsSizeRight_Click(object sender, EventArgs e)
         {
+            txtGraphicsSize_Leave(sender, e);
             int edit_value = int.Parse(txtGraphicsSize.Text);
             if (edit_value < editTemplate.fLabelBmpHeight - 1 && edit_value < editTemplate.fLabelBmpWidth)
             {

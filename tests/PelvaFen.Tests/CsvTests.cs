@@ -22,6 +22,11 @@ namespace PelvaFen.Tests
             Assert.Equal(new[] { "Name", "Note" }, file[0].Values.ToArray());
             Assert.Equal(new[] { "Smith; J.", "say \"hi\"" }, file[1].Values.ToArray());
             Assert.Equal("plain", file[2].GetValue(1));
+
+            // A quote inside an unquoted field is kept as text and opens no quoted part.
+            var inch = new CsvReader(',', Encoding.UTF8).Read(new StringReader("12\" ruler,x\nnext,y\n"));
+            Assert.Equal(new[] { "12\" ruler", "x" }, inch[0].Values.ToArray());
+            Assert.Equal("next", inch[1].GetValue(0));
         }
 
         [Fact]

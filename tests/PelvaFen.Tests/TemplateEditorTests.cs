@@ -94,5 +94,23 @@ namespace PelvaFen.Tests
             Assert.False(form.IsNumeric(""));
             Assert.False(form.IsNumeric("1a"));
         }
+
+        [Fact]
+        public void ArrowAfterNonNumericTextStepsFromTheStoredValue()
+        {
+            var editor = (EditLabelForm)FormatterServices.GetUninitializedObject(typeof(EditLabelForm));
+            var box = new System.Windows.Forms.TextBox { Text = "abc" };
+            editor.editTemplate = Template();
+            editor.editTemplate.iSelectedTextLine = 0;
+            editor.txtTextBoxLeft = box;
+            editor.pbxPodglad = new System.Windows.Forms.PictureBox();
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(EditLabelForm).GetField("uchwytFormy", flags).SetValue(editor, FormatterServices.GetUninitializedObject(typeof(MainForm)));
+
+            typeof(EditLabelForm).GetMethod("pbxLeftLeft_Click", flags).Invoke(editor, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(99, editor.editTemplate.textLines[0].TextBoxLeft);
+            Assert.Equal("99", box.Text);
+        }
     }
 }

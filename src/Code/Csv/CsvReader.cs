@@ -79,7 +79,7 @@ namespace PelvaFen.Code.Csv
                         {
                             FinishWord(line, word);
                         }
-                        else if (ch == Quote)
+                        else if (ch == Quote && word.Length == 0)
                         {
                             state = ReadState.InWord;
                         }
@@ -153,11 +153,12 @@ namespace PelvaFen.Code.Csv
                 result.Lines.Add(new CsvLine(++_lineNumber, line));
 
             line.Clear();
+            _cellNumber = 0;
         }
 
         private void FinishWord(List<CsvCell> line, StringBuilder word) 
         {
-            // The cell number keeps counting across lines and is not reset for each line.
+            // The cell number restarts at one on each line.
             line.Add(new CsvCell(++_cellNumber, word.ToString()));
             word.Clear();
         }

@@ -92,8 +92,8 @@ namespace PelvaFen.Code.LabelPrinting
         }
 
         /// <summary>
-        /// Unknown sizes are created from BaseWidth and BaseHeight; for every other size the
-        /// printer's own named size is used.
+        /// Unknown sizes are created from BaseWidth and BaseHeight, turned from millimetres into
+        /// 1/96-inch units; for every other size the printer's own named size is used.
         /// </summary>
         public PageMediaSize GetPageMediaSize()
         {
@@ -101,7 +101,7 @@ namespace PelvaFen.Code.LabelPrinting
 
             if (name == PageMediaSizeName.Unknown)
             {
-                return new PageMediaSize(name, BaseWidth, BaseHeight);
+                return new PageMediaSize(name, BaseWidth * CONSTS.universal_PointToPrintMilimeter, BaseHeight * CONSTS.universal_PointToPrintMilimeter);
             }
 
             return new PageMediaSize(name);

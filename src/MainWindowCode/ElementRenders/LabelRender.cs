@@ -21,7 +21,8 @@ namespace PelvaFen.MainWindowCode.ElementRenders
 
             Label myTextBox = new Label();
             // Preview shows the raw template text, and only printing runs it through ProcessText.
-            myTextBox.Content = context.IsPreviewMode ? textBox.Text : context.ProcessText(textBox.Text);
+            // Underscores are doubled so the Label shows them instead of taking them as access keys.
+            myTextBox.Content = (context.IsPreviewMode ? textBox.Text : context.ProcessText(textBox.Text))?.Replace("_", "__");
 
             // Sets rotation, size and position in one step. The rest of this method only sets look
             // and content.
