@@ -124,8 +124,8 @@ namespace PelvaFen
         /// </summary>
         public void SetBorderSize(LabelSet label)
         {
-            l_border.Width = label.LabelWidth * 3.79 * 4;
-            l_border.Height = label.LabelHeight * 3.79 * 4;
+            l_border.Width = label.LabelWidth * 3.79 * CONSTS.L_BORDER_SCALE;
+            l_border.Height = label.LabelHeight * 3.79 * CONSTS.L_BORDER_SCALE;
         }
 
         public void SetBorderVisibility(Visibility visibility)

@@ -78,8 +78,8 @@ namespace PelvaFen
             }
 
             // and only then fixes left, top according to 3.82
-            framework_textBox.Height = height * 3.82;
-            framework_textBox.Width = width * 3.82;
+            framework_textBox.Height = height * CONSTS.POINT_TO_SCREEN_SCALE;
+            framework_textBox.Width = width * CONSTS.POINT_TO_SCREEN_SCALE;
 
             left *= 3.82;
             top *= 3.82;
@@ -108,10 +108,10 @@ namespace PelvaFen
             {
                 Line line = (Line)framework_element;
                 EL_Line el_line = (EL_Line)element;
-                line.X1 = el_line.X1 * 3.82;
-                line.X2 = el_line.X2 * 3.82;
-                line.Y1 = el_line.Y1 * 3.82;
-                line.Y2 = el_line.Y2 * 3.82;
+                line.X1 = el_line.X1 * CONSTS.POINT_TO_SCREEN_SCALE;
+                line.X2 = el_line.X2 * CONSTS.POINT_TO_SCREEN_SCALE;
+                line.Y1 = el_line.Y1 * CONSTS.POINT_TO_SCREEN_SCALE;
+                line.Y2 = el_line.Y2 * CONSTS.POINT_TO_SCREEN_SCALE;
             }
             else if ( element is EL_TextBox )
             {
@@ -127,20 +127,20 @@ namespace PelvaFen
                 {
                     left = ((EL_Rectangle)element).X;
                     top = ((EL_Rectangle)element).Y;
-                    framework_element.Width = ((EL_Rectangle)element).Width * 3.82;
-                    framework_element.Height = ((EL_Rectangle)element).Height * 3.82;
+                    framework_element.Width = ((EL_Rectangle)element).Width * CONSTS.POINT_TO_SCREEN_SCALE;
+                    framework_element.Height = ((EL_Rectangle)element).Height * CONSTS.POINT_TO_SCREEN_SCALE;
                 }
                 if (element is EL_Graphics)
                 {
                     left = ((EL_Graphics)element).X;
                     top = ((EL_Graphics)element).Y;
-                    framework_element.Width = ((EL_Graphics)element).Width * 3.82;
-                    framework_element.Height = ((EL_Graphics)element).Height * 3.82;
+                    framework_element.Width = ((EL_Graphics)element).Width * CONSTS.POINT_TO_SCREEN_SCALE;
+                    framework_element.Height = ((EL_Graphics)element).Height * CONSTS.POINT_TO_SCREEN_SCALE;
                 }
 
 
-                left = left * 3.82;
-                top = top * 3.82;
+                left = left * CONSTS.POINT_TO_SCREEN_SCALE;
+                top = top * CONSTS.POINT_TO_SCREEN_SCALE;
 
                 Canvas.SetLeft(framework_element, left);
                 Canvas.SetTop(framework_element, top);
@@ -151,7 +151,7 @@ namespace PelvaFen
         {
             // The line height is the font size times Interline times 1.35. For example, 10 * 1
             // gives 13.5.
-            myTextBox.SetValue(TextBlock.LineHeightProperty, (textBox.FontSize * textBox.Interline) * 1.35);
+            myTextBox.SetValue(TextBlock.LineHeightProperty, (textBox.FontSize * textBox.Interline) * CONSTS.FONT_SCALE);
         }
 
 

@@ -81,8 +81,8 @@ namespace PelvaFen
             renderGraphics.Source = imgSource;
             GUI_Utils.updateControlMargin(graphics, renderGraphics);
             // Same 3.82 scale as rectangles, so images and shapes line up.
-            renderGraphics.Height = graphics.Height * 3.82;
-            renderGraphics.Width = graphics.Width * 3.82;
+            renderGraphics.Height = graphics.Height * CONSTS.POINT_TO_SCREEN_SCALE;
+            renderGraphics.Width = graphics.Width * CONSTS.POINT_TO_SCREEN_SCALE;
             renderGraphics.HorizontalAlignment = HorizontalAlignment.Left;
             renderGraphics.VerticalAlignment = VerticalAlignment.Top;
             return renderGraphics;

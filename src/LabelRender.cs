@@ -37,7 +37,7 @@ namespace PelvaFen
             GUI_Utils.renderTextboxWithRotation(textBox, d);
             // A thin border of a quarter unit; the focus highlight reuses this thickness and
             // changes only its colour.
-            d.BorderThickness = new Thickness(0.25);
+            d.BorderThickness = new Thickness(CONSTS.TEXT_BORDER);
             GUI_Utils.updateInterline(d, textBox);
 
             d.SetValue(System.Windows.Controls.TextBlock.LineStackingStrategyProperty, LineStackingStrategy.BlockLineHeight);
@@ -47,7 +47,7 @@ namespace PelvaFen
                 d.Foreground = new BrushConverter().ConvertFromString(textBox.Color) as SolidColorBrush;
 
             d.FontFamily = new FontFamily(textBox.FontName);
-            d.FontSize = textBox.FontSize * 1.35;
+            d.FontSize = textBox.FontSize * CONSTS.FONT_SCALE;
             if (textBox.Bold)
                 d.FontWeight = FontWeights.Bold;
             else
@@ -84,7 +84,7 @@ namespace PelvaFen
             SolidColorBrush mySolidColorBrush = new SolidColorBrush();
             mySolidColorBrush.Color = Colors.Blue;
             label.BorderBrush = mySolidColorBrush;
-            label.BorderThickness = new Thickness(0.25);
+            label.BorderThickness = new Thickness(CONSTS.TEXT_BORDER);
 
             var clear_fn = new Action(
             () =>

@@ -376,8 +376,8 @@ namespace PelvaFen
             // 3.7795275593333 is 96 / 25.4, which turns millimetres into WPF device-independent
             // units at 96 per inch. For portrait A4 this is 210 × 3.7795 ≈ 793.7 wide. With 5 mm
             // side margins (5 × 3.7795 ≈ 18.9 each), max_x ≈ 793.7 − 37.8 = 755.9.
-            double tempWidth = doubleArray[0] * 3.7795275593333;
-            double tempHeight = doubleArray[1] * 3.7795275593333;
+            double tempWidth = doubleArray[0] * CONSTS.universal_PointToPrintMilimeter;
+            double tempHeight = doubleArray[1] * CONSTS.universal_PointToPrintMilimeter;
             // The printable area is the page minus both margins. Margins wider than the page give
             // a negative max_x or max_y.
             ret.max_x = tempWidth - ret.left - ret.right;

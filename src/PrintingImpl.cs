@@ -227,8 +227,8 @@ namespace PelvaFen
                 double w_mm = previewPaperWidthHeight[0];
                 double h_mm = previewPaperWidthHeight[1];
                 //to points
-                double width = w_mm * 3.7795275593333;
-                double height = h_mm * 3.7795275593333;
+                double width = w_mm * CONSTS.universal_PointToPrintMilimeter;
+                double height = h_mm * CONSTS.universal_PointToPrintMilimeter;
 
                 fixedPage.Width = width;
                 fixedPage.Height = height;

@@ -48,8 +48,8 @@ namespace PelvaFen
             GUI_Utils.updateControlMargin(rectangle, myRectangle);
             // Stored sizes are multiplied by 3.82 to get screen units, e.g. a width of 10 draws
             // 38.2 wide.
-            myRectangle.Height = rectangle.Height * 3.82;
-            myRectangle.Width = rectangle.Width * 3.82;
+            myRectangle.Height = rectangle.Height * CONSTS.POINT_TO_SCREEN_SCALE;
+            myRectangle.Width = rectangle.Width * CONSTS.POINT_TO_SCREEN_SCALE;
             myRectangle.StrokeThickness = rectangle.Border;
 
             string colorName = "";

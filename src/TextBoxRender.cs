@@ -52,7 +52,7 @@ namespace PelvaFen
             smallTxt.Background = Brushes.Transparent;
             // Font sizes are stored in another unit and scaled by 1.35 for the screen, e.g. 8
             // becomes 10.8.
-            smallTxt.FontSize = textBox.FontSize * 1.35;
+            smallTxt.FontSize = textBox.FontSize * CONSTS.FONT_SCALE;
             if (textBox.Bold)
                 smallTxt.FontWeight = FontWeights.Bold;
             else

@@ -88,7 +88,7 @@ namespace PelvaFen.MainWindowCode
             Brush _saved_stroke = label.BorderBrush;
             Thickness _border_th = label.BorderThickness;
             label.BorderBrush = Brushes.Blue;
-            label.BorderThickness = new Thickness(0.25);
+            label.BorderThickness = new Thickness(CONSTS.TEXT_BORDER);
             return delegate
             {
                 label.BorderBrush = _saved_stroke;

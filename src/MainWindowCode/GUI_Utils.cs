@@ -205,7 +205,7 @@ namespace PelvaFen.MainWindowCode
         {
             // 1.35 matches the font-size factor in LabelRender, so line spacing scales with the
             // text.
-            myTextBox.SetValue(TextBlock.LineHeightProperty, (double)textBox.FontSize * textBox.Interline * 1.35);
+            myTextBox.SetValue(TextBlock.LineHeightProperty, textBox.FontSize * textBox.Interline * CONSTS.FONT_SCALE);
         }
         public static void updateControlColor(Element_AllData allData)
         {

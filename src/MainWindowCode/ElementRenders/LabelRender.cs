@@ -28,7 +28,7 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             // and content.
             GUI_Utils.renderTextboxWithRotation(textBox, myTextBox);
 
-            myTextBox.BorderThickness = new Thickness(0.25);
+            myTextBox.BorderThickness = new Thickness(CONSTS.TEXT_BORDER);
 
             GUI_Utils.updateInterline(myTextBox, textBox);
             // BlockLineHeight makes the LineHeight set by updateInterline take effect.
@@ -42,7 +42,7 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             myTextBox.FontFamily = new System.Windows.Media.FontFamily(textBox.FontName);
 
             // Example: a 10 pt font is shown at 13.5.
-            myTextBox.FontSize = textBox.FontSize * 1.35;// the scale factor is to keep the label size between different print preview sizes
+            myTextBox.FontSize = textBox.FontSize * CONSTS.FONT_SCALE;// the scale factor is to keep the label size between different print preview sizes
             
             if (textBox.Bold) myTextBox.FontWeight = FontWeights.Bold;
             else myTextBox.FontWeight = FontWeights.Regular;

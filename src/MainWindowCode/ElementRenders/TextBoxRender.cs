@@ -63,7 +63,7 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             labelText.Background = Brushes.Transparent;
             // Stored size is scaled by 1080/800 = 1.35 for screen display, e.g. a stored 10
             // renders at 13.5.
-            labelText.FontSize = textBox.FontSize * (1080.0 / 800.0);
+            labelText.FontSize = textBox.FontSize * CONSTS.FONT_SCALE;
 
             if (textBox.Bold) labelText.FontWeight = FontWeights.Bold;
             else labelText.FontWeight = FontWeights.Regular;
