@@ -50,7 +50,7 @@ namespace PelvaFen
                 FileDeleted(this, new FileDeletedEventArgs(deletedIconFile));
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Delete_Click(object sender, RoutedEventArgs e)
         {
             var selectedItem = FilesListBox.SelectedItem as DranoroFileInfo;
 

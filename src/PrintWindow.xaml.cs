@@ -100,11 +100,11 @@ namespace PelvaFen
             this.previewImpl.setBypassEvents(false);
             // The advanced rendering options are reset to fixed defaults and are not taken from
             // the configuration file.
-            _init_dev();
+            initRenderingOptions();
             DrawPagePreview();
         }
 
-        private void _init_dev()
+        private void initRenderingOptions()
         {
             cbBitmapScalingMode.Items.Clear();
             cbBitmapScalingMode.Items.Add("NearestNeighbor");
@@ -150,8 +150,8 @@ namespace PelvaFen
                 case PrintShared.PrintOptionEnum.UseLayoutRounding:
                     return this.chUseLayoutRounding.IsChecked.Value;
                 case PrintShared.PrintOptionEnum.BitmapScalingMode:
-                    // Any value other than the three added in _init_dev yields null, and the
-                    // caller must handle that.
+                    // Any value other than the three added in initRenderingOptions yields null, and
+                    // the caller must handle that.
                     if (this.cbBitmapScalingMode.SelectedValue.Equals("NearestNeighbor"))
                         return BitmapScalingMode.NearestNeighbor;
                     else if (this.cbBitmapScalingMode.SelectedValue.Equals("LowQuality"))
@@ -180,11 +180,11 @@ namespace PelvaFen
         /// </summary>
         private void printBtn_Click(object sender, RoutedEventArgs e)
         {
-            PrintingImpl.PrintArgs pargs = new PrintingImpl.PrintArgs();
-            pargs.paperOrientation = (string) this.prn_PaperOrientation.SelectedValue;
-            pargs.paperSize = (string)this.prn_PaperSizesList.SelectedValue;
-            pargs.previewPaperWidthHeight = this.getPreviewPaperWidthHeight();
-            PrintingImpl.print(this, pargs);
+            PrintingImpl.PrintArgs printArgs = new PrintingImpl.PrintArgs();
+            printArgs.paperOrientation = (string) this.prn_PaperOrientation.SelectedValue;
+            printArgs.paperSize = (string)this.prn_PaperSizesList.SelectedValue;
+            printArgs.previewPaperWidthHeight = this.getPreviewPaperWidthHeight();
+            PrintingImpl.print(this, printArgs);
         }
 
         /// <summary>
@@ -196,8 +196,8 @@ namespace PelvaFen
             // These zeros stay in place when no paper size is selected, so callers can get a
             // zero-sized page.
             double[] ret = new double[] { 0.0, 0.0 };
-            String psl = (String)this.prn_PaperSizesList.SelectedItem;
-            switch (psl)
+            String paperSize = (String)this.prn_PaperSizesList.SelectedItem;
+            switch (paperSize)
             {
                 case "Letter":
                     ret[0] = 215.9;
@@ -312,7 +312,7 @@ namespace PelvaFen
 
 
 
-        private void button3_Click(object sender, RoutedEventArgs e)
+        private void closeButton_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
@@ -376,12 +376,12 @@ namespace PelvaFen
             // 3.7795275593333 is 96 / 25.4, which turns millimetres into WPF device-independent
             // units at 96 per inch. For portrait A4 this is 210 × 3.7795 ≈ 793.7 wide. With 5 mm
             // side margins (5 × 3.7795 ≈ 18.9 each), max_x ≈ 793.7 − 37.8 = 755.9.
-            double tempWidth = doubleArray[0] * CONSTS.universal_PointToPrintMilimeter;
-            double tempHeight = doubleArray[1] * CONSTS.universal_PointToPrintMilimeter;
+            double pageWidth = doubleArray[0] * CONSTS.universal_PointToPrintMilimeter;
+            double pageHeight = doubleArray[1] * CONSTS.universal_PointToPrintMilimeter;
             // The printable area is the page minus both margins. Margins wider than the page give
             // a negative max_x or max_y.
-            ret.max_x = tempWidth - ret.left - ret.right;
-            ret.max_y = tempHeight - ret.top - ret.bottom;
+            ret.max_x = pageWidth - ret.left - ret.right;
+            ret.max_y = pageHeight - ret.top - ret.bottom;
             return ret;
         }
 
@@ -464,7 +464,7 @@ namespace PelvaFen
         /// The line-break state lives in Globals, which the preview and print code read. The
         /// Checked and Unchecked handlers both copy the current state before redrawing.
         /// </summary>
-        private void checkBox_Checked(object sender, RoutedEventArgs e)
+        private void line_break_Checked(object sender, RoutedEventArgs e)
         {
             Globals.line_break = Convert.ToBoolean(line_break.IsChecked);
             DrawPagePreview();
@@ -543,7 +543,7 @@ namespace PelvaFen
                     Globals.special_template = pp.SpecialTemplate;
                     Globals.special_template_name = pp.SpecialTemplateName;
                     this.previewImpl.setBypassEvents(false);
-                    _init_dev();
+                    initRenderingOptions();
                     DrawPagePreview();
                 }
                 else
@@ -556,12 +556,12 @@ namespace PelvaFen
             // The selection is captured before the dialog so it can be restored if that file still
             // exists.
             string selected = Convert.ToString(Settings_list.SelectedItem);
-            DeleteWindow labelSettingsWindow = new DeleteWindow();
-            labelSettingsWindow.Title = "Delete settings file";
-            labelSettingsWindow.FileDirectory = Path.Combine(Globals.baseDir, "Config");
-            labelSettingsWindow.FileFilter = "*.cfg";
-            labelSettingsWindow.FileDeleted += new FileDeletedEventHandler(LabelSettings_FileDeleted);
-            labelSettingsWindow.ShowDialog();
+            DeleteWindow deleteWindow = new DeleteWindow();
+            deleteWindow.Title = "Delete settings file";
+            deleteWindow.FileDirectory = Path.Combine(Globals.baseDir, "Config");
+            deleteWindow.FileFilter = "*.cfg";
+            deleteWindow.FileDeleted += new FileDeletedEventHandler(LabelSettings_FileDeleted);
+            deleteWindow.ShowDialog();
             // The list is refreshed after the delete dialog closes, whether or not anything was
             // deleted.
             Settings_list.Items.Clear();

@@ -133,13 +133,13 @@ namespace PelvaFen
             checkBox_toolbar_save.IsChecked = Globals.elpSaveToolbar;
             checkBox_toolbar_lock.IsChecked = Globals.elpToolBarLock;
             checkBox_toolbar_save.IsChecked = Globals.elpSaveToolbar;
-            StartZoomLevel.Text = Convert.ToDouble(Globals.elpZoomLevel).ToString();
-            StartPrintPreviewZoom.Text = Convert.ToDouble(Globals.elpPrintZoomLevel).ToString();
-            CalibrateRuler.Text = Convert.ToDouble(Globals.RulerScaling).ToString();
-            QuietZoneTop.Text = Convert.ToDouble(Globals.TopMarginQuietZone).ToString();
-            QuietZoneLeft.Text = Convert.ToDouble(Globals.LeftMarginQuietZone).ToString();
-            QuietZoneRight.Text = Convert.ToDouble(Globals.RightMarginQuietZone).ToString();
-            QuietZoneBottom.Text = Convert.ToDouble(Globals.BottomMarginQuietZone).ToString();
+            StartZoomLevel.Text = Globals.elpZoomLevel.ToString();
+            StartPrintPreviewZoom.Text = Globals.elpPrintZoomLevel.ToString();
+            CalibrateRuler.Text = Globals.RulerScaling.ToString();
+            QuietZoneTop.Text = Globals.TopMarginQuietZone.ToString();
+            QuietZoneLeft.Text = Globals.LeftMarginQuietZone.ToString();
+            QuietZoneRight.Text = Globals.RightMarginQuietZone.ToString();
+            QuietZoneBottom.Text = Globals.BottomMarginQuietZone.ToString();
             specialChars.Text = Globals.specialchars;
         }
 
@@ -214,7 +214,7 @@ namespace PelvaFen
             Globals.elpSaveToolbar = true;
         }
 
-        private void checkBox_toolbar_save_Unloaded(object sender, RoutedEventArgs e)
+        private void checkBox_toolbar_save_Unchecked(object sender, RoutedEventArgs e)
         {
             Globals.elpSaveToolbar = false;
         }
