@@ -10,17 +10,17 @@ namespace PelvaFen
        
         private static ColorPicker colorPicker;
         private static ObservableCollection<ColorItem> ColorListStandard;
-        private static ObservableCollection<ColorItem> ColorListAwailable;
+        private static ObservableCollection<ColorItem> ColorListAvailable;
 
         /// <summary>
         /// Keeps references to the picker and its color lists for later use; must be called before
         /// On_loaded.
         /// </summary>
-        internal static void init(ColorPicker _colorPicker, ObservableCollection<ColorItem> colorListStandard, ObservableCollection<ColorItem> colorListAwailable)
+        internal static void init(ColorPicker _colorPicker, ObservableCollection<ColorItem> colorListStandard, ObservableCollection<ColorItem> colorListAvailable)
         {
             colorPicker = _colorPicker;
             ColorListStandard = colorListStandard;
-            ColorListAwailable = colorListAwailable;
+            ColorListAvailable = colorListAvailable;
 
         }
 
@@ -30,7 +30,7 @@ namespace PelvaFen
         internal static void On_loaded()
         {
             colorPicker.StandardColors = ColorListStandard;
-            colorPicker.AvailableColors = ColorListAwailable;
+            colorPicker.AvailableColors = ColorListAvailable;
         }
     }
 }

@@ -144,13 +144,13 @@ namespace PelvaFen
             var context = PreviewContext(label);
             foreach (Element element in label.Elements)
             {
-                elementWithUi tmp = DrawElement(element, context);
+                elementWithUi drawn = DrawElement(element, context);
                 // Unhandled element types produce no control and are skipped, so the canvas and
                 // the registry stay in step.
-                if (tmp.ui_elem != null)
+                if (drawn.ui_elem != null)
                 {
-                    canvas.Children.Add(tmp.ui_elem);
-                    registered.Add(registerNewObject(tmp));
+                    canvas.Children.Add(drawn.ui_elem);
+                    registered.Add(registerNewObject(drawn));
                 }
             }
             return registered;
@@ -168,9 +168,9 @@ namespace PelvaFen
         /// </summary>
         public Element_AllData addNewElement(LabelSet label, Element element, Func<elementWithUi, Element_AllData> registerNewObject)
         {
-            elementWithUi tmp = DrawElement(element, PreviewContext(label));
-            canvas.Children.Add(tmp.ui_elem);
-            Element_AllData extra_data = registerNewObject(tmp);
+            elementWithUi drawn = DrawElement(element, PreviewContext(label));
+            canvas.Children.Add(drawn.ui_elem);
+            Element_AllData extra_data = registerNewObject(drawn);
 
             object_selected.Items.Add(extra_data.name);
 

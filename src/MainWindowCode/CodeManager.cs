@@ -38,7 +38,7 @@ namespace PelvaFen.MainWindowCode {
          }
       }
 
-      public static System.Windows.Media.Imaging.BitmapImage GenerateDataMatrix(string qrValue) {
+      public static System.Windows.Media.Imaging.BitmapImage GenerateDataMatrix(string value) {
          var barcodeWriter = new BarcodeWriter {
             Format = BarcodeFormat.DATA_MATRIX,
             Options = new EncodingOptions() {
@@ -48,7 +48,7 @@ namespace PelvaFen.MainWindowCode {
             }
          };
 
-         using (System.Drawing.Bitmap bmp = barcodeWriter.Write(qrValue)) {
+         using (System.Drawing.Bitmap bmp = barcodeWriter.Write(value)) {
             using (var ms = new System.IO.MemoryStream()) {
                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
 
@@ -64,7 +64,7 @@ namespace PelvaFen.MainWindowCode {
          }
       }
 
-      public static System.Windows.Media.Imaging.BitmapImage GenerateCode128(string qrValue) {
+      public static System.Windows.Media.Imaging.BitmapImage GenerateCode128(string value) {
          var barcodeWriter = new BarcodeWriter {
             Format = BarcodeFormat.CODE_128,
             Options = new EncodingOptions() {
@@ -75,7 +75,7 @@ namespace PelvaFen.MainWindowCode {
             }
          };
 
-         using (var bmp = barcodeWriter.Write(qrValue)) {
+         using (var bmp = barcodeWriter.Write(value)) {
             using (var ms = new System.IO.MemoryStream()) {
                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
 
@@ -91,7 +91,7 @@ namespace PelvaFen.MainWindowCode {
          }
       }
 
-      public static System.Windows.Media.Imaging.BitmapImage GenerateCode39(string qrValue) {
+      public static System.Windows.Media.Imaging.BitmapImage GenerateCode39(string value) {
          var barcodeWriter = new BarcodeWriter {
             Format = BarcodeFormat.CODE_39,
             Options = new EncodingOptions() {
@@ -102,7 +102,7 @@ namespace PelvaFen.MainWindowCode {
             }
          };
 
-         using (var bmp = barcodeWriter.Write(qrValue)) {
+         using (var bmp = barcodeWriter.Write(value)) {
             using (var ms = new System.IO.MemoryStream()) {
                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
 

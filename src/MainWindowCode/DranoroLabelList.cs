@@ -21,20 +21,19 @@ namespace PelvaFen.MainWindowCode {
 
       public static void duplicateLabel() {
          var orig = getCurrentLabel();
-         var duplic = orig.Clone();
+         var copy = orig.Clone();
 
          // New items go either to the end or straight after the current selection, and the new
          // item becomes selected.
          if (Globals.add_labels_on_end_of_list) {
-            LabelsList.Add(duplic);
-            labelsListBox.Items.Add(new MyItem { LabelName = duplic.TemplateName, Quantity = duplic.LabelQuantity });
+            LabelsList.Add(copy);
+            labelsListBox.Items.Add(new MyItem { LabelName = copy.TemplateName, Quantity = copy.LabelQuantity });
             labelsListBox.SelectedIndex = labelsListBox.Items.Count - 1;
          }
          else {
             int idx = labelsListBox.SelectedIndex + 1;
-            var idxsav = labelsListBox.SelectedValue;
-            LabelsList.Insert(idx, duplic);
-            labelsListBox.Items.Insert(idx, new MyItem { LabelName = duplic.TemplateName, Quantity = duplic.LabelQuantity });
+            LabelsList.Insert(idx, copy);
+            labelsListBox.Items.Insert(idx, new MyItem { LabelName = copy.TemplateName, Quantity = copy.LabelQuantity });
             labelsListBox.SelectedIndex = idx;
          }
       }
@@ -101,25 +100,24 @@ namespace PelvaFen.MainWindowCode {
       public static int SearchLabelsList(int SearchItemIndex, string SearchText) {
 
          LabelSet aLabelSet = LabelsList[SearchItemIndex];
-         var strqnt = aLabelSet.LabelQuantity.ToString();
 
-         int NoTextbox = 0;
-         int NoLabel = 0;
+         int textboxNumber = 0;
+         int labelNumber = 0;
          foreach (var anElement in aLabelSet.Elements) {
             if (anElement is EL_TextBox) {
                var currentEL_TextBox = ((EL_TextBox)anElement);
                // Editable and non-editable text boxes are numbered separately, in element order,
                // so the reported name matches the names given when rendering.
-               if (currentEL_TextBox.IsEditable) NoTextbox++; else NoLabel++;
+               if (currentEL_TextBox.IsEditable) textboxNumber++; else labelNumber++;
                // Text containing '#' is expanded for every copy number before matching, and that
                // comparison is case-sensitive; plain text is compared case-insensitively.
                var idx = currentEL_TextBox.Text.IndexOf('#');
                if (idx != -1) {
                   var copyOfText = currentEL_TextBox.Text;
                   for (int j = 0; j < aLabelSet.LabelQuantity; j++) {
-                     var dubText = Utils.ReplaceSpecialOrdinal(copyOfText, idx, j);
-                     if (dubText.Contains(SearchText)) {
-                        if (currentEL_TextBox.IsEditable) Globals.searchElementName = "Textbox [" + NoTextbox + "]"; else Globals.searchElementName = "Label [" + NoLabel + "]";
+                     var numberedText = Utils.ReplaceSpecialOrdinal(copyOfText, idx, j);
+                     if (numberedText.Contains(SearchText)) {
+                        if (currentEL_TextBox.IsEditable) Globals.searchElementName = "Textbox [" + textboxNumber + "]"; else Globals.searchElementName = "Label [" + labelNumber + "]";
                         return SearchItemIndex;
                      }
                   }
@@ -129,8 +127,8 @@ namespace PelvaFen.MainWindowCode {
 
                   if (currentEL_TextBox.Text.ToUpperInvariant().Contains(SearchText.ToUpperInvariant())) {
 
-                     if (currentEL_TextBox.IsEditable) Globals.searchElementName = "Textbox [" + NoTextbox + "]";
-                     else Globals.searchElementName = "Label [" + NoLabel + "]";
+                     if (currentEL_TextBox.IsEditable) Globals.searchElementName = "Textbox [" + textboxNumber + "]";
+                     else Globals.searchElementName = "Label [" + labelNumber + "]";
                      return SearchItemIndex;
                   }
                }

@@ -66,17 +66,17 @@ namespace PelvaFen.MainWindowCode {
 
             System.Windows.Controls.MenuItem options = new System.Windows.Controls.MenuItem(); // create a hirarchical submenu
             string currentLine;
-            bool Optionsflag = false;
+            bool inSubmenu = false;
             for (int i = 0; i < max_lines; i++) {
                currentLine = lines[i];
                if (currentLine.StartsWith("+")) { // Submenu start
                   options = new System.Windows.Controls.MenuItem();
                   options.Header = currentLine.Substring(1);
                   Globals.el_ContextMenu.Items.Add(options);
-                  Optionsflag = true;
+                  inSubmenu = true;
                }
                if (currentLine.StartsWith("-")) { // Hirarchical or flat entry
-                  if (Optionsflag) {
+                  if (inSubmenu) {
                      if (currentLine.StartsWith("-#"))
                         options.Items.Add(new Separator());
                      else
@@ -92,10 +92,8 @@ namespace PelvaFen.MainWindowCode {
                if (!currentLine.StartsWith("+")
                   && !currentLine.StartsWith("-")
                   && !currentLine.StartsWith("#")) { // Flat entry
-                  Optionsflag = false;
+                  inSubmenu = false;
                   Globals.el_ContextMenu.Items.Add(MakeMenuItem(currentLine, currentLine));
-
-                  System.Windows.Style end = Globals.el_ContextMenu.Style;
                }
             }
          }
@@ -106,24 +104,24 @@ namespace PelvaFen.MainWindowCode {
       /// cut off as the assumed space; a "{" at position 0 is treated as plain text.
       /// </summary>
       static MenuItem MakeMenuItem(string header, string argument) {
-         MenuItem itm = new MenuItem();
+         MenuItem item = new MenuItem();
          string displayheader = "";
-         string smbl = "";
-         char[] chrs = { '{', '}' };
+         string note = "";
+         char[] braces = { '{', '}' };
          if (header.LastIndexOf("{") > 0) {
             displayheader = header.Substring(0, header.LastIndexOf("{") - 1);
-            smbl = header.Substring(header.LastIndexOf("{") + 1);
-            smbl = " (" + smbl.Trim(chrs) + ")";
+            note = header.Substring(header.LastIndexOf("{") + 1);
+            note = " (" + note.Trim(braces) + ")";
          }
          else {
             displayheader = header;
          }
-         itm.Header = displayheader + smbl;
-         itm.Command = PelvaFen.Controls.ElCommands.InsertChar;
+         item.Header = displayheader + note;
+         item.Command = PelvaFen.Controls.ElCommands.InsertChar;
          // The inserted text is the display part only, without the bracketed note; the argument
          // parameter is ignored.
-         itm.CommandParameter = displayheader;
-         return itm;
+         item.CommandParameter = displayheader;
+         return item;
       }
    }
 }

@@ -51,9 +51,7 @@ namespace PelvaFen.MainWindowCode
 
         private Action renderFocusOnShape(Shape shape)
         {
-            // The saved stroke is never used. The undo action only clears the Effect, so any
-            // Effect set earlier is lost.
-            Brush shape_stroke = shape.Stroke;
+            // The undo action only clears the Effect, so any Effect set earlier is lost.
             // A zero-depth shadow acts as a blue glow around the shape without changing its
             // geometry or stroke.
             shape.Effect = new DropShadowEffect() { Color = Colors.Blue, Direction = 270, ShadowDepth = 0, Opacity = 2, RenderingBias = RenderingBias.Performance, BlurRadius = 2.5 };
@@ -67,17 +65,17 @@ namespace PelvaFen.MainWindowCode
         private Action renderFocusOnTextBox(TextBox textbox)
         {
             // Captured now so the undo action can restore this exact brush.
-            Brush _saved_Background = textbox.Background;
-            LinearGradientBrush b = new LinearGradientBrush();
-            b.GradientStops.Add(new GradientStop(Color.FromRgb(204, 204, 255), 0.3));
-            textbox.Background = b;            
+            Brush savedBackground = textbox.Background;
+            LinearGradientBrush highlight = new LinearGradientBrush();
+            highlight.GradientStops.Add(new GradientStop(Color.FromRgb(204, 204, 255), 0.3));
+            textbox.Background = highlight;            
 
             return delegate
             {
                 // Moves keyboard focus off the textbox before restoring its look, so it stops
                 // accepting input once deselected.
                 if (textbox.IsFocused) GUI_Utils.removeFocus(textbox);
-                textbox.Background = _saved_Background;
+                textbox.Background = savedBackground;
             };
         }
 
@@ -85,14 +83,14 @@ namespace PelvaFen.MainWindowCode
         {
             // The original brush and thickness are kept so the undo puts back whatever border the
             // label had. LabelRender sets that thickness to 0.25.
-            Brush _saved_stroke = label.BorderBrush;
-            Thickness _border_th = label.BorderThickness;
+            Brush savedBrush = label.BorderBrush;
+            Thickness savedThickness = label.BorderThickness;
             label.BorderBrush = Brushes.Blue;
             label.BorderThickness = new Thickness(CONSTS.TEXT_BORDER);
             return delegate
             {
-                label.BorderBrush = _saved_stroke;
-                label.BorderThickness = _border_th;
+                label.BorderBrush = savedBrush;
+                label.BorderThickness = savedThickness;
             };
 
         }
@@ -107,30 +105,30 @@ namespace PelvaFen.MainWindowCode
             Rectangle myRectangle = new Rectangle();
             myRectangle.Stroke = Brushes.Blue;
             myRectangle.StrokeThickness = 0.2;
-            Binding b = new Binding()
+            Binding leftBinding = new Binding()
             {
                 Source = image,
                 Path = new PropertyPath(Canvas.LeftProperty)
             };
-            BindingOperations.SetBinding(myRectangle, Canvas.LeftProperty, b);
-            Binding c = new Binding()
+            BindingOperations.SetBinding(myRectangle, Canvas.LeftProperty, leftBinding);
+            Binding topBinding = new Binding()
             {
                 Source = image,
                 Path = new PropertyPath(Canvas.TopProperty)
             };
-            BindingOperations.SetBinding(myRectangle, Canvas.TopProperty, c);
-            Binding d = new Binding()
+            BindingOperations.SetBinding(myRectangle, Canvas.TopProperty, topBinding);
+            Binding widthBinding = new Binding()
             {
                 Source = image,
                 Path = new PropertyPath(FrameworkElement.WidthProperty)
             };
-            BindingOperations.SetBinding(myRectangle, FrameworkElement.WidthProperty, d);
-            Binding e = new Binding()
+            BindingOperations.SetBinding(myRectangle, FrameworkElement.WidthProperty, widthBinding);
+            Binding heightBinding = new Binding()
             {
                 Source = image,
                 Path = new PropertyPath(FrameworkElement.HeightProperty)
             };
-            BindingOperations.SetBinding(myRectangle, FrameworkElement.HeightProperty, e);
+            BindingOperations.SetBinding(myRectangle, FrameworkElement.HeightProperty, heightBinding);
             _canvas.Children.Add(myRectangle);
             return delegate
             {

@@ -49,10 +49,10 @@ namespace PelvaFen.MainWindowCode {
             //remove duplicates
             if (result.Count > 1) {
                 result.Sort(FunctionOptionComparison);
-                var impossibleDup = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                var seenTexts = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 // Duplicates are judged by full match text, ignoring case, not by the parsed
                 // parts.
-                result.RemoveAll(x => !impossibleDup.Add(x.FullText));
+                result.RemoveAll(x => !seenTexts.Add(x.FullText));
             }
 
             return result;
@@ -85,8 +85,7 @@ namespace PelvaFen.MainWindowCode {
           var fnArg1 = match.Groups[2].Value;
           var fnArg2 = match.Groups[3].Value;
 
-                var t = new FunctionOption(match.Value, fnName, fnArg1, fnArg2);
-                result.Add(t);
+                result.Add(new FunctionOption(match.Value, fnName, fnArg1, fnArg2));
             }
         }
     }

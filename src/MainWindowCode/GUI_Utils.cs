@@ -53,11 +53,11 @@ namespace PelvaFen.MainWindowCode
         {
             mainPanel.Focus();
 
-            bool _tabStop = control.IsTabStop;
+            bool tabStop = control.IsTabStop;
             control.IsTabStop = false;
             control.IsEnabled = false;
             control.IsEnabled = true;
-            control.IsTabStop = _tabStop;
+            control.IsTabStop = tabStop;
         }
 
         public static void renderTextboxWithRotation(Element_AllData element)
@@ -149,7 +149,6 @@ namespace PelvaFen.MainWindowCode
             }
 
             //all the other elements
-            FrameworkElement f = framework_element;
             double x = 0, y = 0;
             if (element is EL_Rectangle)
             {

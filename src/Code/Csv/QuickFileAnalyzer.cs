@@ -108,12 +108,12 @@ namespace PelvaFen.Code.Csv
 
             // The threshold is a quarter of the sample; for 1000 bytes, more than 250 zeros at one
             // parity are needed.
-            int threshManhattan = sampleLength >> 2;
+            int threshold = sampleLength >> 2;
             // UTF-16 ASCII text has its zero byte first in big-endian order and second in
             // little-endian order.
             if (EvenStat[0] > OddStat[0])
             {
-                if (EvenStat[0] > threshManhattan)
+                if (EvenStat[0] > threshold)
                 {
                     DetectedEncoding = Encoding.BigEndianUnicode;
                     return;
@@ -121,7 +121,7 @@ namespace PelvaFen.Code.Csv
             }
             else
             {
-                if (OddStat[0] > threshManhattan)
+                if (OddStat[0] > threshold)
                 {
                     DetectedEncoding = Encoding.Unicode;
                     return;

@@ -121,8 +121,8 @@ namespace PelvaFen.Code.LabelPrinting
             if (_currentCodeBarDataProducer != null)
                 return _currentCodeBarDataProducer;
 
-            EL_TextBox text1 = null;
-            EL_TextBox text2 = null;
+            EL_TextBox prefixBox = null;
+            EL_TextBox specimenBox = null;
 
             if (_currentLabelSet != null)
             {
@@ -131,24 +131,24 @@ namespace PelvaFen.Code.LabelPrinting
                     switch (t.Flag)
                     {
                         case EL_TextBox.FlagValue.Prefix:
-                            text1 = t;
+                            prefixBox = t;
                             break;
                         case EL_TextBox.FlagValue.SpecimenID:
-                            text2 = t;
+                            specimenBox = t;
                             break;
                     }
                 }
             }
 
-            if (text1 != null)
+            if (prefixBox != null)
             {
-                _currentCodeBarDataProducer = text2 != null
-                    ? new CompositeTextProducer(new[] { _parser.Parse(text1.Text), _parser.Parse(text2.Text) })
-                    : _parser.Parse(text1.Text);
+                _currentCodeBarDataProducer = specimenBox != null
+                    ? new CompositeTextProducer(new[] { _parser.Parse(prefixBox.Text), _parser.Parse(specimenBox.Text) })
+                    : _parser.Parse(prefixBox.Text);
             }
-            else if (text2 != null)
+            else if (specimenBox != null)
             {
-                _currentCodeBarDataProducer = _parser.Parse(text2.Text);
+                _currentCodeBarDataProducer = _parser.Parse(specimenBox.Text);
             }
             else
             {

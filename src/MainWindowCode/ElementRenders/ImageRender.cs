@@ -24,13 +24,13 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             switch (graphics.Flag)
             {
                 case EL_Graphics.FlagValue.DataMatrix:
-                    return CodeManager.GenerateDataMatrix(context.IsPreviewMode ? "NO DATA" : context.GetCodeBarData());
+                    return CodeManager.GenerateDataMatrix(context.IsPreviewMode ? PrintingContext.CodeBarNoDataText : context.GetCodeBarData());
                 case EL_Graphics.FlagValue.QRcode:
-                    return CodeManager.GenerateQRCode(context.IsPreviewMode ? "NO DATA" : context.GetCodeBarData());
+                    return CodeManager.GenerateQRCode(context.IsPreviewMode ? PrintingContext.CodeBarNoDataText : context.GetCodeBarData());
                 case EL_Graphics.FlagValue.Code128:
-                    return CodeManager.GenerateCode128(context.IsPreviewMode ? "NO DATA" : context.GetCodeBarData());
+                    return CodeManager.GenerateCode128(context.IsPreviewMode ? PrintingContext.CodeBarNoDataText : context.GetCodeBarData());
                 case EL_Graphics.FlagValue.Code39:
-                    return CodeManager.GenerateCode39(context.IsPreviewMode ? "NO DATA" : context.GetCodeBarData());
+                    return CodeManager.GenerateCode39(context.IsPreviewMode ? PrintingContext.CodeBarNoDataText : context.GetCodeBarData());
                 default:
                     Uri bitmap;
                     string FileName = graphics.FileName;

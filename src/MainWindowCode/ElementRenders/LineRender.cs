@@ -16,8 +16,6 @@ namespace PelvaFen.MainWindowCode.ElementRenders
             Line myLine = new Line();
             GUI_Utils.updateControlMargin(line, myLine);
 
-            // Replaced two lines later by the cached color brush.
-            myLine.Stroke = Brushes.Black;
             // The border value is used in canvas units and is not multiplied by 3.79, unlike the
             // coordinates.
             myLine.StrokeThickness = line.Border;

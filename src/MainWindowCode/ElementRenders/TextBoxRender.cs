@@ -56,9 +56,9 @@ namespace PelvaFen.MainWindowCode.ElementRenders
 
             // A missing colour falls back to black, so the label never gets a null foreground.
             if (textBox.Color == null)
-                labelText.Foreground = (Brush)BrushCache.Get("Black");
+                labelText.Foreground = BrushCache.Get("Black");
             else
-                labelText.Foreground = (Brush)BrushCache.Get(textBox.Color);
+                labelText.Foreground = BrushCache.Get(textBox.Color);
 
             labelText.Background = Brushes.Transparent;
             // Stored size is scaled by 1080/800 = 1.35 for screen display, e.g. a stored 10

@@ -29,8 +29,8 @@ namespace PelvaFen.Code.LabelPrinting.Functions
                 var producers = RawParse(text);
 
                 producer = producers.Count > 0 ?
-                    new CompositeTextProducer(producers.ToArray()) as ITextProducer :
-                    producers[0] as ITextProducer;
+                    new CompositeTextProducer(producers.ToArray()) :
+                    producers[0];
                 
                 _cache.Add(text, producer);
             }
