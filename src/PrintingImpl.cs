@@ -63,7 +63,7 @@ namespace PelvaFen
             else //ch_xps
             {
                 dialog.PrintTicket.OutputQuality = OutputQuality.Photographic;
-                printXPS3(dialog, doc);
+                printXPS(dialog, doc);
             }
         }
 
@@ -75,7 +75,7 @@ namespace PelvaFen
         /// <summary>
         /// The document is written to a temporary XPS file and then printed from that file.
         /// </summary>
-        private static void printXPS3(PrintDialog dialog, FixedDocument doc)
+        private static void printXPS(PrintDialog dialog, FixedDocument doc)
         {
             saveXPS(doc);
             printXPS_impl(dialog);

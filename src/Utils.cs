@@ -206,14 +206,14 @@ namespace PelvaFen
         {
             // The element subclasses are passed as extra types so lists of the abstract Element
             // can be written and read back polymorphically.
-            Type[] lst = new Type[] { typeof(EL_Line), typeof(EL_Rectangle), typeof(EL_TextBox), typeof(EL_Graphics) };
-            Type[] doub = new Type[] { typeof(String), typeof(double) };
+            Type[] elementTypes = new Type[] { typeof(EL_Line), typeof(EL_Rectangle), typeof(EL_TextBox), typeof(EL_Graphics) };
+            Type[] extraTypes = new Type[] { typeof(String), typeof(double) };
             _serializers = new Dictionary<Type, XmlSerializer>
                               {
-                                  { typeof(LabelSet), new XmlSerializer(typeof(LabelSet), lst) },
-                                  { typeof(List<LabelSet>), new XmlSerializer(typeof(List<LabelSet>) , lst) },
-                                  { typeof(PrintParams), new XmlSerializer(typeof(PrintParams), doub) },
-                                  { typeof(PelvaFenParams), new XmlSerializer(typeof(PelvaFenParams), doub) },
+                                  { typeof(LabelSet), new XmlSerializer(typeof(LabelSet), elementTypes) },
+                                  { typeof(List<LabelSet>), new XmlSerializer(typeof(List<LabelSet>) , elementTypes) },
+                                  { typeof(PrintParams), new XmlSerializer(typeof(PrintParams), extraTypes) },
+                                  { typeof(PelvaFenParams), new XmlSerializer(typeof(PelvaFenParams), extraTypes) },
                               };
         }
 

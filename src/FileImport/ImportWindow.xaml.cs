@@ -76,19 +76,19 @@ namespace PelvaFen.FileImport
 			{
 				if (_currentStepIndex == stepIndex) return;
 
-				var s = _steps[stepIndex]();
-				s.ReadModel(_model);
-				_currentStep = s;
+				var step = _steps[stepIndex]();
+				step.ReadModel(_model);
+				_currentStep = step;
 
-				// The cast goes through object because IWizardStep is not statically a UIElement.
-				// Every factory must return a UIElement, or this throws.
-				stepPlaceholder.Child = (UIElement)(object)s;
+				// IWizardStep is not statically a UIElement, so every factory must return a UIElement, or
+				// this cast throws.
+				stepPlaceholder.Child = (UIElement)step;
 
 				_currentStepIndex = stepIndex;
 				// Steps are shown numbered from 1, so index 2 is displayed as step 3.
-				StepTitle = string.Format(System.Globalization.CultureInfo.CurrentCulture, Translations.FileImportStrings.StepTitle, stepIndex + 1, s.Title);
+				StepTitle = string.Format(System.Globalization.CultureInfo.CurrentCulture, Translations.FileImportStrings.StepTitle, stepIndex + 1, step.Title);
 				IsLastStep = stepIndex == _steps.Length - 1;
-				Title = Globals.ImportWindowTitle(s.Title);
+				Title = Globals.ImportWindowTitle(step.Title);
 			}
 		}
 
@@ -145,8 +145,8 @@ namespace PelvaFen.FileImport
                         // While IsWorking is set, every command's CanExecute returns false.
                         IsWorking = true;
 
-                        LabelImporter li = new LabelImporter(_mainWindow);
-						success = li.DoImport(_model);
+                        LabelImporter importer = new LabelImporter(_mainWindow);
+						success = importer.DoImport(_model);
                     }
 					finally
 					{

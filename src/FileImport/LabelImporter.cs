@@ -242,28 +242,28 @@ namespace PelvaFen.FileImport
 			if (_resolvers.TryGetValue(templateTag, out var resolver))
 				return resolver.Resolve(templateTag, csvLine);
             // An unmapped tag is written back in braces; for example, Date becomes "{Date}".
-            return string.Format(CultureInfo.InvariantCulture, "{{{0}}}", templateTag);
+            return string.Format(CultureInfo.InvariantCulture, EltFileAnalizer.TemplateTagFormat, templateTag);
 		}
 
 		private string ReplaceTags(string value, MatchCollection matches, Code.Csv.CsvLine csvLine)
 		{
 			_sb.Clear();
-			// s is the end of the previous match. For "A {x} B" with a match at 2 of length 3,
+			// previousEnd is the end of the previous match. For "A {x} B" with a match at 2 of length 3,
 			// this appends "A ", then the replacement, then " B".
-			int s = 0;
+			int previousEnd = 0;
 
 			foreach (Match m in matches)
 			{
 				int i = m.Index;
-				if (i > s) _sb.Append(value.Substring(s, i - s));
+				if (i > previousEnd) _sb.Append(value.Substring(previousEnd, i - previousEnd));
 
-				s = i + m.Length;
+				previousEnd = i + m.Length;
 
 				var tag = m.Groups[1].Value;
 				var replacement = GetReplacement(tag, csvLine);
 				_sb.Append(replacement);
 			}
-			if (s < value.Length) _sb.Append(value.Substring(s));
+			if (previousEnd < value.Length) _sb.Append(value.Substring(previousEnd));
 
 			return _sb.ToString();
 		}

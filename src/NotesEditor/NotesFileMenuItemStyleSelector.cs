@@ -11,7 +11,7 @@ namespace PelvaFen.NotesEditor
     {
       // Only recent-file entries get the custom style; any other item falls back to the default
       // selection.
-      if (item is LoadNotesFile fileItem)
+      if (item is LoadNotesFile)
       {
         // Elementos de gestión de la lista
         return MenuItemStyle;

@@ -48,30 +48,29 @@ namespace PelvaFen.NotesEditor
     /// </summary>
     public static void ReloadUserFiles(FrameworkElement parent) 
     {
-      // 📂 Ruta de la carpeta Data
+      // Ruta de la carpeta Data
       var dataFolder = Path.Combine(Globals.baseDir, "Data");
 
-      // 🔹 Obtener solo los archivos .eln (sin carpetas)
-      var txtFileList = Directory.GetFiles(dataFolder, "*.eln", SearchOption.TopDirectoryOnly);
+      // Obtener solo los archivos .eln (sin carpetas)
+      var notesFilePaths = Directory.GetFiles(dataFolder, "*.eln", SearchOption.TopDirectoryOnly);
 
-      // 🔹 Crear lista vacía para almacenar archivos filtrados
-      var notesFileList = new List<NotesFile>(txtFileList.Length);
+      // Crear lista vacía para almacenar archivos filtrados
+      var notesFileList = new List<NotesFile>(notesFilePaths.Length);
 
-      // ✅ Optimizamos el acceso a archivos usando un for en lugar de foreach
-      for (var i = 0; i < txtFileList.Length; i++)
+      for (var i = 0; i < notesFilePaths.Length; i++)
       {
         // The path is passed by ref and may be rewritten in the array by PrepareNotesFile.
-        var notesFile = CreateNotesFile.PrepareNotesFile(ref txtFileList[i]); // Se mantiene la referencia
+        var notesFile = CreateNotesFile.PrepareNotesFile(ref notesFilePaths[i]); // Se mantiene la referencia
 
-        // 🔹 Evitar duplicados con LoadNotesFile.BuiltInFiles
+        // Evitar duplicados con LoadNotesFile.BuiltInFiles
         if (LoadNotesFile.BuiltInFiles.FindIndex(q => NotesFileEqualityComparer.Instance.Equals(q.NotesFile, notesFile)) == -1)
           notesFileList.Add(notesFile);
       }
 
-      // 🔹 Ordenar los archivos .eln antes de añadirlos a la colección usando .Sort() en vez de OrderByDescending()
+      // Ordenar los archivos .eln antes de añadirlos a la colección
       notesFileList.Sort(NotesFileComparison);
 
-      // 🔹 Limpiar la colección para asegurarnos de que está actualizada
+      // Limpiar la colección para asegurarnos de que está actualizada
       UserFiles.Clear();
 
       string filePath;                                        // Integración de los iconos en la lista desplegable del combobox de la base de datos en el menú superior.        

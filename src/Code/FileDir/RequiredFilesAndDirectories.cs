@@ -76,12 +76,12 @@ namespace PelvaFen.Code.FileDir
                     using (var fileStream = new FileStream(path, FileMode.Create))
                     {
                         var bytesInStream = new byte[65536];
-                        int temp;
+                        int bytesRead;
 
                         // Copies in 64 KB chunks until Read returns 0 at the end of the stream.
-                        while ((temp = stream.Read(bytesInStream, 0, 65536)) > 0)
+                        while ((bytesRead = stream.Read(bytesInStream, 0, 65536)) > 0)
                         {
-                            fileStream.Write(bytesInStream, 0, temp);
+                            fileStream.Write(bytesInStream, 0, bytesRead);
                         }
 
                         fileStream.Flush();

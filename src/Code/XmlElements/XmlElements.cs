@@ -306,13 +306,13 @@ namespace PelvaFen.Code.XmlElements
         /// </summary>
         public string getText(int optional_ordinal)
         {
-            int o = Text.IndexOf('#');
-            if (o == -1)
+            int markIndex = Text.IndexOf('#');
+            if (markIndex == -1)
             {
                 // Text with no '#' is returned as it stands, so the ordinal has no effect on it.
                 return Text;
             }
-            return Utils.ReplaceSpecialOrdinal(Text, o, optional_ordinal);
+            return Utils.ReplaceSpecialOrdinal(Text, markIndex, optional_ordinal);
         }
 
         public override string ToStringExport(int optional_ordinal)
