@@ -1088,7 +1088,7 @@ namespace PelvaFenZENVALIX
             this.cbxTextBox.Name = "cbxTextBox";
             this.cbxTextBox.Size = new System.Drawing.Size(50, 21);
             this.cbxTextBox.TabIndex = 99;
-            this.cbxTextBox.SelectedIndexChanged += new System.EventHandler(this.cbxTextBoxesCount_SelectedIndexChanged);
+            this.cbxTextBox.SelectedIndexChanged += new System.EventHandler(this.cbxTextBox_SelectedIndexChanged);
             // 
             // txtTextBoxLeft
             // 

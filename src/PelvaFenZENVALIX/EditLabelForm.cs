@@ -346,7 +346,7 @@ namespace PelvaFenZENVALIX
                 // Tick spacing is 4 × 3.78 ≈ 15.12 pixels. Tick 23 falls at 23 × 15.12 ≈ 348 + 6 =
                 // 354, the last one that fits in the 360-pixel ruler. That is why the loop stops
                 // at 24.
-                increment = 4 * (iPixelsInCm / (float)10) * i;
+                increment = 4 * (iPixelsInCm / 10) * i;
                 // Every fifth tick runs across the whole ruler width and carries its number. The
                 // other ticks span only x = 10 to 15.
                 if (i % 5 == 0)
@@ -366,7 +366,7 @@ namespace PelvaFenZENVALIX
             // rysuje kolejne podzialki poziomej linijki
             for (int i = 0; i < 61; i++)
             {
-                increment = 4 * (iPixelsInCm / (float)10) * i;
+                increment = 4 * (iPixelsInCm / 10) * i;
                 if (i % 5 == 0)
                 {
                     // dluzsza kreska co piata podzialke poziomej linijki
@@ -459,7 +459,7 @@ namespace PelvaFenZENVALIX
         /// Combo entries are one-based text numbers. The selected index into textLines is one less.
         /// This handler also runs when pbxPodglad_MouseClick changes the selection.
         /// </summary>
-        private void cbxTextBoxesCount_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxTextBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The cast and the parse assume an item is selected. A null SelectedItem would make
             // int.Parse throw.
